@@ -589,8 +589,9 @@ namespace Duplicate_Appointment_Remover
         /// <summary>
         /// Each image is looked for first under a fixed folder in Common Program Files and, when it
         /// is not there, under an Image folder beside the add-in assembly. The second location is
-        /// not checked, so a file missing from both makes the Bitmap constructor throw. The keys
-        /// added here must match the values getFolderTypeKey returns.
+        /// not checked, so a file missing from both makes the Bitmap constructor throw. The paths are
+        /// written with backslashes, which are turned into the system's separator before opening.
+        /// The keys added here must match the values getFolderTypeKey returns.
         /// </summary>
         public void addOutlookFolderImages()
         {
@@ -602,7 +603,7 @@ namespace Duplicate_Appointment_Remover
                 path = InstalltionDirectory();
                 path += "\\Image\\OL2003-Inbox.bmp";
             }
-            Bitmap imageFile = new System.Drawing.Bitmap(path);
+            Bitmap imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image CVIam = imageFile as Image;
             this.imgListForPaths.Images.Add("Inbox", CVIam);
 
@@ -615,7 +616,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Journal.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image journal = imageFile as Image;
             this.imgListForPaths.Images.Add("Journal", journal);
 
@@ -627,7 +628,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-DeletedItems.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image DeletedItems = imageFile as Image;
             this.imgListForPaths.Images.Add("DeletedItems", DeletedItems);
 
@@ -639,7 +640,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Calendar.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image Calendar = imageFile as Image;
             this.imgListForPaths.Images.Add("Calendar", Calendar);
 
@@ -651,7 +652,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Contacts.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image tes_Folder_32_h = imageFile as Image;
             this.imgListForPaths.Images.Add("Contacts", tes_Folder_32_h);
 
@@ -663,7 +664,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-JunkEmail.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image JunkEmail = imageFile as Image;
             this.imgListForPaths.Images.Add("JunkEmail", JunkEmail);
 
@@ -675,7 +676,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Notes.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image Notes = imageFile as Image;
             this.imgListForPaths.Images.Add("Notes", Notes);
 
@@ -687,7 +688,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Outbox.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image Outbox = imageFile as Image;
             this.imgListForPaths.Images.Add("Outbox", Outbox);
 
@@ -699,7 +700,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-PersonalFolders.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image PersonalFolders = imageFile as Image;
             this.imgListForPaths.Images.Add("PersonalFolders", PersonalFolders);
 
@@ -711,7 +712,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-SentItems.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image SentItems = imageFile as Image;
             this.imgListForPaths.Images.Add("SentItems", SentItems);
 
@@ -723,7 +724,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Subfolders.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image SubFolder = imageFile as Image;
             this.imgListForPaths.Images.Add("Subfolders", SubFolder);
 
@@ -735,7 +736,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-TopLevelFolders.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image TopLevel = imageFile as Image;
             this.imgListForPaths.Images.Add("TopLevelFolders", TopLevel);
 
@@ -747,7 +748,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Tasks.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image Tasks = imageFile as Image;
             this.imgListForPaths.Images.Add("Tasks", Tasks);
 
@@ -759,7 +760,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Drafts.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image Drafts = imageFile as Image;
             this.imgListForPaths.Images.Add("Drafts", Drafts);
 
@@ -771,7 +772,7 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\RSS.bmp";
             }
             imageFile = null;
-            imageFile = new System.Drawing.Bitmap(path);
+            imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
             Image RSSFeeds = imageFile as Image;
             this.imgListForPaths.Images.Add("RSS", RSSFeeds);
         }
@@ -878,15 +879,16 @@ namespace Duplicate_Appointment_Remover
 
 
         /// <summary>
-        /// Hide rather than Close keeps the form and its text boxes for the next time it is shown.
-        /// With no choice made, the dialog only hides. The second gridrow argument is 0 in checkbox
+        /// Close ends the modal dialog without disposing it, so the form and its text boxes are kept.
+        /// Ending it by Close rather than Hide also gives the disabled windows back on every system.
+        /// With no choice made, the dialog only closes. The second gridrow argument is 0 in checkbox
         /// mode and 1 in selection mode, here and in btndeleteEmail_Click.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (rgData == null)
             {
-                this.Hide();
+                this.Close();
             }
             else
             {
@@ -894,13 +896,13 @@ namespace Duplicate_Appointment_Remover
                 {
                     try
                     {
-                        // Exceptions from gridrow are swallowed, and the dialog hides either way.
+                        // Exceptions from gridrow are swallowed, and the dialog closes either way.
                         dupAppointment.gridrow(rgData, 0, 0);
                     }
                     catch (System.Exception)
                     {
                     }
-                    this.Hide();
+                    this.Close();
 
                 }
                 else
@@ -917,7 +919,7 @@ namespace Duplicate_Appointment_Remover
                     {
                     }
 
-                    this.Hide();
+                    this.Close();
                 }
 
             }
@@ -925,12 +927,12 @@ namespace Duplicate_Appointment_Remover
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         /// <summary>
         /// Clears all ten boxes and the stored choice. With a choice present, the dialog stays open
-        /// and the tree is unchecked; with none, it calls gridrow and hides.
+        /// and the tree is unchecked; with none, it calls gridrow and closes.
         /// </summary>
         private void btndeleteEmail_Click(object sender, EventArgs e)
         {
@@ -965,7 +967,7 @@ namespace Duplicate_Appointment_Remover
                     Properties.Settings.Default.PathsOfFolder = "";
                     dupAppointment.gridrow(rgData, 0, 1);
                     AfterCheckFlag = false;
-                    this.Hide();
+                    this.Close();
                 }
             }
             else
@@ -984,7 +986,7 @@ namespace Duplicate_Appointment_Remover
                     Properties.Settings.Default.PathsOfFolder = "";
                     dupAppointment.gridrow(rgData, 1, 1);
                     AfterCheckFlag = false;
-                    this.Hide();
+                    this.Close();
                 }
             }
         }
@@ -1735,12 +1737,12 @@ namespace Duplicate_Appointment_Remover
         }
         /// <summary>
         /// CodeBase is a file URI for the place the assembly was loaded from; Uri.LocalPath turns
-        /// the directory part back into a Windows path.
+        /// it back into a local path, whose directory part is returned.
         /// </summary>
         public string InstalltionDirectory()
         {
             //Extract the folder path of the installed file
-            string path = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)).LocalPath;
+            string path = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
             return path;
         }
 

@@ -340,8 +340,8 @@ namespace Duplicate_Appointment_Remover
             }
         }
         /// <summary>
-        /// Only the direct children are compared against FolderName. The else branch runs the
-        /// nEnumerateFolders search, so no path is found below the first level.
+        /// Depth-first search below folder for the first folder named FolderName, ignoring case and
+        /// outer spaces. Returns its lowercased path, or an empty string when there is none.
         /// </summary>
         public string getFullPathViaEnumerateFolders(Folder folder, string FolderName)
         {
@@ -358,8 +358,12 @@ namespace Duplicate_Appointment_Remover
                     }
                     else
                     {
-                        // recursive call to fetch all the sun folders
-                        nEnumerateFolders(subFolder);
+                        // recursive call to search the sub folders
+                        path = getFullPathViaEnumerateFolders(subFolder, FolderName);
+                        if (path != "")
+                        {
+                            break;
+                        }
                     }
                 }
             }
@@ -651,7 +655,7 @@ namespace Duplicate_Appointment_Remover
                             // Each COM item is released here, inside the loop. Holding many items
                             // open through interop can make the store refuse further items in
                             // large folders.
-                            if (item != null)
+                            if (item != null && System.Runtime.InteropServices.Marshal.IsComObject(item))
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
                                 item = null;
@@ -818,7 +822,7 @@ namespace Duplicate_Appointment_Remover
                                             dtAppointment.Rows.Remove(dr1[k]);
                                             lvMaxEliminateEmailCount++;
                                             
-                                            if (tartgetAppointment != null)
+                                            if (tartgetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(tartgetAppointment))
                                             {
                                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(tartgetAppointment);
                                                 tartgetAppointment = null;
@@ -833,7 +837,7 @@ namespace Duplicate_Appointment_Remover
                                             _Excep.StackTrace + ": >    " + Environment.NewLine + 
                                             "  " + _Excep.InnerException + Environment.NewLine + 
                                             "  " + _Excep.Message +" ");
-                                        if (tartgetAppointment != null)
+                                        if (tartgetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(tartgetAppointment))
                                         {
                                             System.Runtime.InteropServices.Marshal.ReleaseComObject(tartgetAppointment);
                                             tartgetAppointment = null;
@@ -873,7 +877,7 @@ namespace Duplicate_Appointment_Remover
                                             {
                                                 // please don't add same folder for clean up.
                                             }
-                                            if (tartgetAppointment != null)
+                                            if (tartgetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(tartgetAppointment))
                                             {
                                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(tartgetAppointment);
                                                 tartgetAppointment = null;
@@ -889,17 +893,16 @@ namespace Duplicate_Appointment_Remover
                                 }
                                 // The progress value counts every group member handled as well as
                                 // every row with no duplicates. It can therefore pass the number
-                                // of rows. A value past Maximum would throw, which would end the
-                                // whole run through the outer catch.
+                                // of rows, so it is clamped to Maximum.
                                 progressValue++;
-                                DupContact.pbRemoveDuplicates.Value = progressValue == DupContact.pbRemoveDuplicates.Maximum ? DupContact.pbRemoveDuplicates.Maximum : progressValue;
+                                DupContact.pbRemoveDuplicates.Value = progressValue >= DupContact.pbRemoveDuplicates.Maximum ? DupContact.pbRemoveDuplicates.Maximum : progressValue;
                             }
                         }
                     }
                     else
                     {
                         progressValue++;
-                        DupContact.pbRemoveDuplicates.Value = progressValue == DupContact.pbRemoveDuplicates.Maximum ? DupContact.pbRemoveDuplicates.Maximum : progressValue;
+                        DupContact.pbRemoveDuplicates.Value = progressValue >= DupContact.pbRemoveDuplicates.Maximum ? DupContact.pbRemoveDuplicates.Maximum : progressValue;
 
                     }
                 }

@@ -1,0 +1,115 @@
+// Test helper: gives each test a mailbox of its own and default settings, and answers the modal
+// windows that the add-in opens, as a user would: a message box is closed and its text kept.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Duplicate_Appointment_Remover.Properties;
+using Outlook = Microsoft.Office.Interop.Outlook;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Duplicate_Appointment_Remover.Tests
+{
+    static class Ui
+    {
+        /// <summary>The texts of the message boxes shown since the mailbox was loaded.</summary>
+        public static readonly List<string> Messages = new List<string>();
+        /// <summary>The answer given to a Yes/No message box.</summary>
+        public static DialogResult Reply;
+        static readonly List<KeyValuePair<Type, Action<Form>>> answers = new List<KeyValuePair<Type, Action<Form>>>();
+        static readonly Dictionary<Form, DateTime> unanswered = new Dictionary<Form, DateTime>();
+        static Timer timer;
+
+        /// <summary>
+        /// Loads the stores given as XML, with Alice's and Bob's address entries, and resets the settings.
+        /// </summary>
+        public static Outlook.Application Mailbox(string stores)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<mailbox><address name='Alice Smith' address='alice@example.com'/>" +
+                "<address name='Bob Jones' address='bob@example.com'/>" + stores + "</mailbox>");
+            Outlook.Application.Load(file);
+            Settings.Default.Reset();
+            Messages.Clear();
+            answers.Clear();
+            Reply = DialogResult.Yes;
+            if (timer != null) timer.Dispose();
+            timer = new Timer { Interval = 50 };
+            timer.Tick += Tick;
+            timer.Start();
+            return new Outlook.Application();
+        }
+
+        /// <summary>The store "Test" with the given content in its Calendar, and an Inbox, Tasks and Deleted Items.</summary>
+        public static Outlook.Application Calendar(string content)
+        {
+            return Mailbox("<store name='Test'><folder name='Deleted Items'/><folder name='Inbox'/>" +
+                "<folder name='Calendar' class='IPM.Appointment'>" + content + "</folder><folder name='Tasks' class='IPM.Task'/></store>");
+        }
+
+        /// <summary>An hour-long appointment on 4 January 2027 starting at the given time.</summary>
+        public static string Appointment(string subject, string start, string more = "")
+        {
+            DateTime at = DateTime.Parse("2027-01-04T" + start);
+            return string.Format("<appointment subject='{0}' start='{1:s}' end='{2:s}' {3}/>", subject, at, at.AddHours(1), more);
+        }
+
+        /// <summary>Answers the next modal window of type T with the given steps.</summary>
+        public static void Answer<T>(Action<T> steps) where T : Form
+        {
+            answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => steps((T)f)));
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        public static Outlook.MAPIFolder Folder(Outlook.Application application, string path)
+        {
+            Outlook.MAPIFolder folder = null;
+            foreach (string name in path.Split('\\'))
+                folder = folder == null ? application.Session.Folders[name] : folder.Folders[name];
+            return folder;
+        }
+
+        public static List<string> Subjects(Outlook.MAPIFolder folder)
+        {
+            return folder.Items.Cast<Outlook.AppointmentItem>().Select(a => a.Subject).ToList();
+        }
+
+        static void Tick(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+            {
+                Type type = form.GetType();
+                if (type.Name == "MessageBoxForm")
+                {
+                    BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    Messages.Add((string)type.GetField("msgbox_text", flags).GetValue(form));
+                    var buttons = (MessageBoxButtons)type.GetField("msgbox_buttons", flags).GetValue(form);
+                    form.DialogResult = buttons == MessageBoxButtons.YesNo ? Reply : DialogResult.OK;
+                    continue;
+                }
+                int index = answers.FindIndex(a => a.Key.IsAssignableFrom(type));
+                if (index < 0)
+                {
+                    // A window nobody expected is closed after a while rather than left waiting.
+                    if (!unanswered.ContainsKey(form)) unanswered[form] = DateTime.Now;
+                    else if (DateTime.Now - unanswered[form] > TimeSpan.FromSeconds(5)) form.Close();
+                    continue;
+                }
+                Action<Form> steps = answers[index].Value;
+                answers.RemoveAt(index);
+                form.BeginInvoke(new Action(() =>
+                {
+                    try { steps(form); }
+                    catch (Exception ex) { Messages.Add("answer failed: " + ex); form.Close(); }
+                }));
+            }
+        }
+    }
+}
