@@ -7,6 +7,9 @@ namespace Duplicate_Appointment_Remover.Properties {
         
         public Settings() {
             this.SettingsSaving += this.SettingsSavingEventHandler;
+            // Reading one value loads them all. Mono's settings provider resets only the values it
+            // has loaded, so a Reset before any value was read would leave the saved ones as they are.
+            object lvOnOff = this["OnOff"];
         }
         
         /// <summary>

@@ -124,8 +124,9 @@ namespace Microsoft.Office.Interop.Outlook
                 dialog.CancelButton = cancel;
                 AddNodes(tree.Nodes, roots);
                 tree.ExpandAll();
-                if (dialog.ShowDialog() != DialogResult.OK || tree.SelectedNode == null) return null;
-                return (MAPIFolder)tree.SelectedNode.Tag;
+                MAPIFolder picked = null;
+                tree.AfterSelect += (sender, e) => picked = (MAPIFolder)e.Node.Tag;
+                return dialog.ShowDialog() == DialogResult.OK ? picked : null;
             }
         }
 

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Duplicate_Appointment_Remover.Properties;
+using TurboAddinMerge;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -61,6 +62,47 @@ namespace Duplicate_Appointment_Remover.Tests
         public static void Answer<T>(Action<T> steps) where T : Form
         {
             answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => steps((T)f)));
+        }
+
+        /// <summary>The configuration window, open as the add-in's button opens it but not modal.</summary>
+        public static TurboConfigurationAddIns Window(Outlook.Application application)
+        {
+            var window = new TurboConfigurationAddIns(application);
+            window.Show();
+            return window;
+        }
+
+        /// <summary>The folder list as Apply saves it.</summary>
+        public static string SavedFolders(params string[] names)
+        {
+            return "<NewDataSet>" + string.Concat(names.Select(n => "<PathForDownload><FullPath>\\\\Test\\" + n +
+                "</FullPath><OutLookFolders>" + n + "</OutLookFolders></PathForDownload>")) + "</NewDataSet>";
+        }
+
+        public static object[] GridRows(Control window)
+        {
+            return Find<DataGridView>(window, "dgvOutlookFolder").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray();
+        }
+
+        /// <summary>The node of a folder tree with the given full path, such as Test\Calendar.</summary>
+        public static TreeNode Node(Control dialog, string fullPath)
+        {
+            return All(Find<TreeView>(dialog, dialog is ChooseFolder ? "treeView1" : "treeFolders").Nodes).FirstOrDefault(n => n.FullPath == fullPath);
+        }
+
+        /// <summary>Answers the next folder picker of type T by selecting the folder and pressing OK.</summary>
+        public static void Pick<T>(string fullPath) where T : Form
+        {
+            Answer<T>(dialog =>
+            {
+                Node(dialog, fullPath).TreeView.SelectedNode = Node(dialog, fullPath);
+                Find<Button>(dialog, "btnOK").PerformClick();
+            });
+        }
+
+        static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
