@@ -421,6 +421,11 @@ namespace Duplicate_Appointment_Remover
 
                     Duplicate_Appointment_Remover.Properties.Settings.Default.PathsOfFolder = sw1.ToString();
                 }
+                else
+                {
+                    // No list was loaded, so a list written by Apply since then is taken back.
+                    Duplicate_Appointment_Remover.Properties.Settings.Default.PathsOfFolder = "";
+                }
                 Duplicate_Appointment_Remover.Properties.Settings.Default.Save();
                 this.Hide();
             }

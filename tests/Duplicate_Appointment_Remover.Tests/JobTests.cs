@@ -56,13 +56,13 @@ namespace Duplicate_Appointment_Remover.Tests
                 shown = new[] { "cbSubject", "cbLocation", "rbtnMoveDuplicates" }.Select(n => Ui.Find<ButtonBase>(window, n))
                     .Select(b => b is CheckBox ? ((CheckBox)b).Checked.ToString() : ((RadioButton)b).Checked.ToString())
                     .Concat(new[] { Ui.Find<TextBox>(window, "txtMaxDuplicates").Text, Ui.Find<TextBox>(window, "txtMoveDuplicates").Text })
-                    .Concat(Ui.GridRows(window).Cast<string>()).ToArray();
+                    .Concat(Ui.GridRows(window).Cast<string>()).Concat(new[] { Ui.Find<Button>(window, "btnRemoveNow").Enabled.ToString() }).ToArray();
                 window.btnCancel.PerformClick();
             });
 
             LoadIntoOutlook(application).PerformClick();
 
-            Assert.Equal(new[] { "False", "True", "True", "7", "\\\\test\\calendar\\turbo add-ins duplicates", "Calendar" }, shown);
+            Assert.Equal(new[] { "False", "True", "True", "7", "\\\\test\\calendar\\turbo add-ins duplicates", "Calendar", "True" }, shown);
             Assert.NotNull(Ui.Folder(application, "Test\\Calendar\\Turbo Add-ins Duplicates"));
             Assert.Empty(Ui.Messages);
         }
@@ -250,13 +250,14 @@ namespace Duplicate_Appointment_Remover.Tests
             {
                 Ui.Find<CheckBox>(window, "cbBody").Checked = true;
                 Ui.Find<TextBox>(window, "txtMaxDuplicates").Text = "9";
+                Ui.Pick<ChooseFolder>("Test\\Calendar");
+                Ui.Find<Button>(window, "btnChooseFolder").PerformClick();
                 window.btnApplyChanges.PerformClick();
                 window.btnCancel.PerformClick();
                 Assert.False(window.Visible);
             }
             Settings.Default.Reload();
-            Assert.False(Settings.Default.cbBody);
-            Assert.Equal("1000", Settings.Default.txtMaxDuplicates);
+            Assert.Equal(new object[] { false, "1000", "" }, new object[] { Settings.Default.cbBody, Settings.Default.txtMaxDuplicates, Settings.Default.PathsOfFolder });
         }
     }
 }
