@@ -78,7 +78,7 @@ namespace Duplicate_Appointment_Remover.Tests
                 Ui.Find<Button>(window, "btnChooseFolder").PerformClick();
                 Ui.Answer<ChooseFolder>(picker =>
                 {
-                    Ui.Node(picker, "Test\\Calendar\\Projects").TreeView.SelectedNode = Ui.Node(picker, "Test\\Calendar\\Projects");
+                    Ui.Select(picker, "Test\\Calendar\\Projects");
                     shown = Ui.Find<TextBox>(picker, "txtOne").Text;
                     icon = Ui.Node(picker, "Test\\Calendar").ImageKey;
                     Ui.Find<Button>(picker, "btnOK").PerformClick();
@@ -124,7 +124,7 @@ namespace Duplicate_Appointment_Remover.Tests
             {
                 Ui.Answer<ChooseFolder>(picker =>
                 {
-                    Ui.Node(picker, "Test\\Tasks").TreeView.SelectedNode = Ui.Node(picker, "Test\\Tasks");
+                    Ui.Select(picker, "Test\\Tasks");
                     Ui.Find<Button>(picker, "btndeleteEmail").PerformClick();
                     boxes = string.Concat(((ChooseFolder)picker).addTextBoxValueForComparingText());
                     Ui.Find<Button>(picker, "btnCancel").PerformClick();
@@ -147,7 +147,7 @@ namespace Duplicate_Appointment_Remover.Tests
                 Ui.Answer<ChooseFolder>(picker =>
                 {
                     Ui.Find<Button>(picker, "btnNewFolder").PerformClick();
-                    Ui.Node(picker, "Test\\Calendar").TreeView.SelectedNode = Ui.Node(picker, "Test\\Calendar");
+                    Ui.Select(picker, "Test\\Calendar");
                     Ui.Answer<NewOlFolder>(dialog =>
                     {
                         Ui.Find<TextBox>(dialog, "txtNameOfFolder").Text = "Holidays";

@@ -95,9 +95,16 @@ namespace Duplicate_Appointment_Remover.Tests
         {
             Answer<T>(dialog =>
             {
-                Node(dialog, fullPath).TreeView.SelectedNode = Node(dialog, fullPath);
+                Select(dialog, fullPath);
                 Find<Button>(dialog, "btnOK").PerformClick();
             });
+        }
+
+        /// <summary>Selects the folder with the given full path in a folder tree, as a click on it does.</summary>
+        public static void Select(Control dialog, string fullPath)
+        {
+            TreeNode node = Node(dialog, fullPath);
+            node.TreeView.SelectedNode = node;
         }
 
         static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
