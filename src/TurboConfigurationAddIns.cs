@@ -24,6 +24,8 @@ namespace TurboAddinMerge
             application = app;
             cvDuplicatesAppointment = new DuplicatesAppointment(application, this);
             cvDuplicatesAppointment.TopLevel = false;
+            // The page gets only the room above its own OK, Cancel and Apply, where the window's stand.
+            cvDuplicatesAppointment.Height = btnOk.Top;
             this.Controls.Add(cvDuplicatesAppointment);
         }
 
@@ -36,7 +38,7 @@ namespace TurboAddinMerge
             // 
             // btnOk
             // 
-            this.btnOk.Location = new System.Drawing.Point(340, 538);
+            this.btnOk.Location = new System.Drawing.Point(293, 499);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 0;
@@ -46,7 +48,7 @@ namespace TurboAddinMerge
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(425, 538);
+            this.btnCancel.Location = new System.Drawing.Point(383, 499);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 1;
@@ -56,7 +58,7 @@ namespace TurboAddinMerge
             // 
             // btnApplyChanges
             // 
-            this.btnApplyChanges.Location = new System.Drawing.Point(510, 538);
+            this.btnApplyChanges.Location = new System.Drawing.Point(479, 499);
             this.btnApplyChanges.Name = "btnApplyChanges";
             this.btnApplyChanges.Size = new System.Drawing.Size(75, 23);
             this.btnApplyChanges.TabIndex = 2;
@@ -68,7 +70,7 @@ namespace TurboAddinMerge
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(599, 570);
+            this.ClientSize = new System.Drawing.Size(599, 529);
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnApplyChanges);

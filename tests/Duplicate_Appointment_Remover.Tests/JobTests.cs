@@ -50,9 +50,12 @@ namespace Duplicate_Appointment_Remover.Tests
             Settings.Default.rbtnMoveDuplicates = true;
             Settings.Default.txtMaxDuplicates = "7";
             Settings.Default.PathsOfFolder = Ui.SavedFolders("Calendar");
-            string[] shown = null;
+            string[] shown = null, seen = null;
             Ui.Answer<TurboConfigurationAddIns>(window =>
             {
+                var page = Ui.Find<Button>(window, "btnRemoveNow").FindForm();
+                seen = page.Controls.Cast<Control>().Where(c => page.ClientRectangle.IntersectsWith(c.Bounds))
+                    .Select(c => c.Name + (page.ClientRectangle.Contains(c.Bounds) ? "" : " cut off")).ToArray();
                 shown = new[] { "cbSubject", "cbLocation", "rbtnMoveDuplicates" }.Select(n => Ui.Find<ButtonBase>(window, n))
                     .Select(b => b is CheckBox ? ((CheckBox)b).Checked.ToString() : ((RadioButton)b).Checked.ToString())
                     .Concat(new[] { Ui.Find<TextBox>(window, "txtMaxDuplicates").Text, Ui.Find<TextBox>(window, "txtMoveDuplicates").Text })
@@ -62,6 +65,7 @@ namespace Duplicate_Appointment_Remover.Tests
 
             LoadIntoOutlook(application).PerformClick();
 
+            Assert.Equal(new[] { "groupBox1" }, seen);
             Assert.Equal(new[] { "False", "True", "True", "7", "\\\\test\\calendar\\turbo add-ins duplicates", "Calendar", "True" }, shown);
             Assert.NotNull(Ui.Folder(application, "Test\\Calendar\\Turbo Add-ins Duplicates"));
             Assert.Empty(Ui.Messages);
