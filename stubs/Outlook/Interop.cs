@@ -165,7 +165,7 @@ namespace Microsoft.Office.Interop.Outlook
                 }
                 else if (child.Name == "mail")
                 {
-                    folder.items.Add(new MailItem { Subject = (string)child.Attribute("subject") });
+                    folder.items.Add(new MailItem());
                 }
                 else if (child.Name == "appointment")
                 {
@@ -310,7 +310,6 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class MailItem
     {
-        internal string Subject;
     }
 
     public class AppointmentItem
