@@ -913,7 +913,7 @@ namespace Duplicate_Appointment_Remover
                         dupAppointment.gridrow(rgData, 1, 0);
                         // Runs after gridrow, so a null SelectedNode only skips this text box
                         // update.
-                        addingTreeNodeDataToTextBox(0, treeView1.SelectedNode.FullPath.ToString());
+                        addingTreeNodeDataToTextBox(0, "\\\\" + treeView1.SelectedNode.FullPath.ToString());
                     }
                     catch (System.Exception)
                     {
@@ -1041,11 +1041,11 @@ namespace Duplicate_Appointment_Remover
         }
 
         /// <summary>
-        /// Handles both user and programmatic check changes. A path already held in one of the text
-        /// boxes is treated as being unchecked, and any other path as being checked; the node's own
-        /// Checked value is never read. Example: with txtOne holding "\\Mailbox\Calendar", toggling
-        /// that node removes its row, while toggling "\\Mailbox\Tasks" adds a row and pushes that
-        /// path into txtOne.
+        /// Handles both user and programmatic check changes. For a programmatic change, a path already
+        /// held in one of the text boxes is treated as being unchecked, and any other path as being
+        /// checked; a user's change follows the node's own Checked value. Example: with txtOne
+        /// holding "\\Mailbox\Calendar", toggling that node removes its row, while toggling
+        /// "\\Mailbox\Tasks" adds a row and pushes that path into txtOne.
         /// </summary>
         private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
@@ -1230,8 +1230,10 @@ namespace Duplicate_Appointment_Remover
             }
             else
             {
-                // Same rules as the programmatic branch, but the clear and new-folder flags do not
-                // block it, and an unchecked path is also taken out of the text boxes.
+                // Same rules as the programmatic branch, but the node's Checked value tells a check
+                // from an uncheck, so a path checked while all ten boxes were filled is removed
+                // again. The clear and new-folder flags do not block it, and an unchecked path is
+                // also taken out of the text boxes.
                 if (treeView1.CheckBoxes == true)
                 {
                     if (rgData == null)
@@ -1247,7 +1249,7 @@ namespace Duplicate_Appointment_Remover
                     fullPath = convertFullPath;
 
                     List<string> convertedFullPath = addTextBoxValueForComparingText();
-                    if (!convertedFullPath.Contains(convertFullPath))
+                    if (e.Node.Checked)
                     {
                         rgData.dtPaths.Rows.Add(convertFullPath, e.Node.Text ?? "");
                     }
@@ -1278,7 +1280,7 @@ namespace Duplicate_Appointment_Remover
 
                     if (convertedFullPath != null)
                     {
-                        if (!convertedFullPath.Contains(fullPath))
+                        if (e.Node.Checked && !convertedFullPath.Contains(fullPath))
                         {
                             // Same stack insert as above: newest path in txtOne, older ones
                             // shifted down, no change once all ten are filled.
@@ -1727,6 +1729,11 @@ namespace Duplicate_Appointment_Remover
                 txtTen.Text = "";
 
             }
+            // Each move up leaves the last path in both txtNine and txtTen; the copy in txtTen goes.
+            if (txtNine.Text == txtTen.Text)
+            {
+                txtTen.Text = "";
+            }
         }
 
        
@@ -1853,6 +1860,7 @@ namespace Duplicate_Appointment_Remover
             {
                 key = Registry.CurrentUser.OpenSubKey(strKeyName);
                 String profileName = key.GetValue(strValueName, 0).ToString();
+                key.Close();
             }
             catch (System.Exception)
             {

@@ -35,6 +35,8 @@ namespace Duplicate_Appointment_Remover
         {
             InitializeComponent();
             application = app;
+            // Shown on its own, the page's handlers enable and disable its own OK, Cancel and Apply.
+            cvTac = new TurboAddinMerge.TurboConfigurationAddIns(btnApply, btnCancel, btnOk);
             try
             {
                 initializeSettingsfile();
@@ -279,9 +281,8 @@ namespace Duplicate_Appointment_Remover
                 // holding one table.
                 dtOutlookFolder = lvDataSet.Tables[0];
                 dtFullPath = dtOutlookFolder;
-                // Both fields refer to one table object here. Row changes made in place through
-                // either field are seen by both until dtFullPath is replaced with another table.
-                dtCollectionOfUserConfigFile = dtFullPath;
+                // A copy, so rows cleared or merged in place in dtFullPath leave it as loaded.
+                dtCollectionOfUserConfigFile = dtFullPath.Copy();
             }
 
 
@@ -413,9 +414,8 @@ namespace Duplicate_Appointment_Remover
                     StringWriter sw1 = new StringWriter();
                     dtCollectionOfUserConfigFile.AcceptChanges();
                     DataSet ds = new DataSet();
-                    // A DataTable can belong to only one DataSet. This one was taken from the
-                    // DataSet read at load, so adding it directly would throw and a copy is added
-                    // instead.
+                    // A DataTable can belong to only one DataSet, so a copy is added and the
+                    // snapshot itself stays out of any DataSet.
                     ds.Tables.Add(dtCollectionOfUserConfigFile.Copy());
                     ds.WriteXml(sw1);
 
@@ -576,8 +576,8 @@ namespace Duplicate_Appointment_Remover
                 StringWriter sw1 = new StringWriter();
                 dtFullPath.AcceptChanges();
                 DataSet ds = new DataSet();
-                // Same reason as in Cancel: the table may still belong to the DataSet it was read
-                // into, so only a copy can be added to a new DataSet.
+                // A DataTable can belong to only one DataSet, and this one may still belong to the
+                // DataSet it was read into, so only a copy can be added to a new DataSet.
                 ds.Tables.Add(dtFullPath.Copy());
                 ds.WriteXml(sw1);
 
@@ -1073,7 +1073,7 @@ namespace Duplicate_Appointment_Remover
                 // The limits are read from Settings, not from the text boxes, so numbers typed but
                 // not yet applied are not used in this run. Text beyond the Int32 range throws
                 // OverflowException, which lands in the outer catch. That catch restores the
-                // controls without a message.
+                // controls and shows the error.
                 if (Duplicate_Appointment_Remover.Properties.Settings.Default.txtMaxDuplicates.ToString() != "")
                 {
                     lvMaxEliminateEmailCount =
@@ -1093,7 +1093,7 @@ namespace Duplicate_Appointment_Remover
                 if (Duplicate_Appointment_Remover.Properties.Settings.Default.rbtnMoveDuplicates == true)
                 {
                     string txtMoveDuplicatesparentfolder = objSenderLogFile.initializeDuplicateFolder();
-                    if (txtMoveDuplicatesparentfolder != "")
+                    if (txtMoveDuplicatesparentfolder != "" && dtFullPath != null)
                     {
                         foreach (DataRow lvRow in dtFullPath.Rows)
                         {
@@ -1209,6 +1209,7 @@ namespace Duplicate_Appointment_Remover
                 gbWhereToScan.Enabled = true;
 
                 btnRemoveNow.Text = "Remove Now";
+                MessageBox.Show(ex.Message, "Duplicate Appointment Remover");
             }
             // Runs on every path out of the try, so the button caption is always restored.
             btnRemoveNow.Text = "Remove Now";

@@ -550,9 +550,8 @@ namespace Duplicate_Appointment_Remover
         /// rows by the ticked fields and removes every row of a group but the last. Before this,
         /// ValidateAndFillTheDataTableColumns must have built the columns, and the constructor that
         /// takes DuplicatesAppointment must have been used, or the label and progress bar writes
-        /// fail. For a move, initializeDuplicateFolder must have run first. All errors are
-        /// swallowed by the outer catch, so a failure ends the run with no message. mailCount is
-        /// not read.
+        /// fail. For a move, initializeDuplicateFolder must have run first. The outer catch
+        /// ends the run for this folder and shows the folder and the error. mailCount is not read.
         /// </summary>
         public void getAlltheAppointmentinDataTable(int lvMaxDuplicates, int lvAdvanceSeconds, string fullPath,int mailCount)
         {
@@ -596,10 +595,10 @@ namespace Duplicate_Appointment_Remover
                             //Optional property
                             if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbSubject == true)
                             {    
-                                // Everything except ASCII letters, digits and spaces is dropped,
-                                // so "Team-Sync!" and "TeamSync" count as equal. This also keeps
-                                // quotes out of the Select filter below.
-                                Subject = item.Subject != null ? Regex.Replace(item.Subject.ToString(), "[^0-9a-zA-Z ]+", "") : "";
+                                // Everything except letters of any script, their marks, digits
+                                // and spaces is dropped, so "Team-Sync!" and "TeamSync" count as
+                                // equal. This also keeps quotes out of the Select filter below.
+                                Subject = item.Subject != null ? Regex.Replace(item.Subject.ToString(), @"[^\p{L}\p{M}\p{N} ]+", "") : "";
                                 dr["Subject"] = Subject;
                             }
                             if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbLocation == true)
@@ -625,7 +624,7 @@ namespace Duplicate_Appointment_Remover
 
                                 // Here other characters become a space rather than being dropped,
                                 // so "a\r\nb" is stored as "a b", not "ab".
-                                Body = item.Body != null ? Regex.Replace(item.Body.ToString(), "[^0-9a-zA-Z ]+", " ") : "";
+                                Body = item.Body != null ? Regex.Replace(item.Body.ToString(), @"[^\p{L}\p{M}\p{N} ]+", " ") : "";
                                 dr["Body"] = Body;
                             }
                             if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbCategories == true)
@@ -680,7 +679,7 @@ namespace Duplicate_Appointment_Remover
                     var filterSQL = "";
                     if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbSubject == true)
                     {
-                        // Only characters in 0-9, a-z, A-Z and space remain after the subject is
+                        // Only letters, marks, digits and spaces remain after the subject is
                         // cleaned, so a quote cannot break this expression. That is why this value
                         // needs no escaping while Location and Categories do.
                         filterSQL = (filterSQL != "" && filterSQL != " ") ? filterSQL + " and Subject = '" + dtAppointment.Rows[i]["Subject"] + "' " : " Subject = '" + dtAppointment.Rows[i]["Subject"] + "' ";
@@ -732,9 +731,9 @@ namespace Duplicate_Appointment_Remover
                     }
                     if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbRequiredAttendees == true)
                     {
-                        // ResolveName strips single quotes from the address it returns. An
-                        // unresolved name comes back as an empty string, so every appointment
-                        // whose attendees fail to resolve matches every other one.
+                        // ResolveName strips single quotes from the address it returns. Attendees
+                        // that do not resolve as one name, such as several of them, come back as
+                        // written, so they match only the same attendees.
                         filterSQL = (filterSQL != "" && filterSQL != " ") ? filterSQL + " and RequiredAttendees = '" + dtAppointment.Rows[i]["RequiredAttendees"] + "' " :
                             " RequiredAttendees = '" + dtAppointment.Rows[i]["RequiredAttendees"] + "' ";
                     }
@@ -794,7 +793,7 @@ namespace Duplicate_Appointment_Remover
                                                 // come before Delete so the property is still on the
                                                 // item when it lands there.
                                                 UserProperty objDeletemark = tartgetAppointment.UserProperties.Add("DeleteMeNow", OlUserPropertyType.olYesNo, true, Type.Missing);
-                                                objDeletemark.Value = "Example Tools";
+                                                objDeletemark.Value = true;
                                                 tartgetAppointment.Save();
                                                 tartgetAppointment.Delete();
                                                 // Every appointment in Deleted Items that carries
@@ -907,8 +906,9 @@ namespace Duplicate_Appointment_Remover
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(fullPath + Environment.NewLine + ex.Message, "Duplicate Appointment Remover");
             }
         }
 
@@ -1155,12 +1155,13 @@ namespace Duplicate_Appointment_Remover
         }
         /// <summary>
         /// Returns the resolved address with single quotes removed so it can go inside a quoted
-        /// filter value. It returns an empty string when the name does not resolve or on any error.
+        /// filter value. It returns the name itself, without single quotes, when it does not resolve
+        /// or on any error.
         /// The new Application created here is replaced straight away by the existing one.
         /// </summary>
         public string ResolveName(string Name)
         {
-            string folderName = "";
+            string folderName = Name.Replace("'", "");
             try
             {
                 Microsoft.Office.Interop.Outlook.Application outlook = new Microsoft.Office.Interop.Outlook.Application();

@@ -29,6 +29,16 @@ namespace TurboAddinMerge
             this.Controls.Add(cvDuplicatesAppointment);
         }
 
+        /// <summary>
+        /// Holds the buttons of a DuplicatesAppointment page shown on its own, without a window.
+        /// </summary>
+        public TurboConfigurationAddIns(Button apply, Button cancel, Button ok)
+        {
+            btnApplyChanges = apply;
+            btnCancel = cancel;
+            btnOk = ok;
+        }
+
         private void InitializeComponent()
         {
             this.btnApplyChanges = new System.Windows.Forms.Button();

@@ -373,7 +373,7 @@ namespace Microsoft.Office.Interop.Outlook
 
         public UserProperty Add(string Name, OlUserPropertyType Type, object AddToFolderFields, object DisplayFormat)
         {
-            var property = new UserProperty { name = Name };
+            var property = new UserProperty { name = Name, type = Type };
             list.Add(property);
             return property;
         }
@@ -388,8 +388,19 @@ namespace Microsoft.Office.Interop.Outlook
     public class UserProperty
     {
         internal string name;
+        internal OlUserPropertyType type;
+        object value;
 
-        public object Value { get; set; }
+        /// <summary>A yes/no property takes only a boolean, as in Outlook.</summary>
+        public object Value
+        {
+            get { return value; }
+            set
+            {
+                if (type == OlUserPropertyType.olYesNo && !(value is bool)) throw new COMException("Type mismatch.");
+                this.value = value;
+            }
+        }
     }
 
     /// <summary>Resolves against the address entries of the loaded mailbox files.</summary>

@@ -68,6 +68,11 @@ namespace Duplicate_Appointment_Remover.Tests
             Assert.Equal(new[] { "groupBox1" }, seen);
             Assert.Equal(new[] { "False", "True", "True", "7", "\\\\test\\calendar\\turbo add-ins duplicates", "Calendar", "True" }, shown);
             Assert.NotNull(Ui.Folder(application, "Test\\Calendar\\Turbo Add-ins Duplicates"));
+            using (var page = new DuplicatesAppointment(application))
+            {
+                page.Show();
+                Assert.Equal(new[] { "Calendar" }, Ui.GridRows(page));
+            }
             Assert.Empty(Ui.Messages);
         }
 
@@ -76,6 +81,7 @@ namespace Duplicate_Appointment_Remover.Tests
         {
             var application = Ui.Calendar("<folder name='Projects'/>");
             string shown = null, icon = null;
+            ChooseFolder second = null;
             using (var window = Ui.Window(application))
             {
                 Ui.Pick<ChooseFolder>("Test\\Calendar");
@@ -85,12 +91,14 @@ namespace Duplicate_Appointment_Remover.Tests
                     Ui.Select(picker, "Test\\Calendar\\Projects");
                     shown = Ui.Find<TextBox>(picker, "txtOne").Text;
                     icon = Ui.Node(picker, "Test\\Calendar").ImageKey;
+                    second = picker;
                     Ui.Find<Button>(picker, "btnOK").PerformClick();
                 });
                 Ui.Find<Button>(window, "btnChooseFolder").PerformClick();
 
                 Assert.Equal("\\\\Test\\Calendar\\Projects", shown);
                 Assert.Equal("Calendar", icon);
+                Assert.Equal(new[] { "\\\\Test\\Calendar\\Projects", "\\\\Test\\Calendar" }, second.addTextBoxValueForComparingText());
                 Assert.Equal(new[] { "Calendar", "Projects" }, Ui.GridRows(window));
             }
             Assert.Empty(Ui.Messages);
@@ -116,6 +124,22 @@ namespace Duplicate_Appointment_Remover.Tests
                 Assert.True(restored);
                 Assert.Equal(new[] { "Tasks" }, Ui.GridRows(window));
             }
+
+            string[] folders = Enumerable.Range(1, 11).Select(i => "F" + i).ToArray();
+            application = Ui.Calendar(string.Concat(folders.Select(f => "<folder name='" + f + "'/>")));
+            using (var window = Ui.Window(application))
+            {
+                Ui.Answer<ChooseFolder>(picker =>
+                {
+                    foreach (string folder in folders.Concat(new[] { "F11" }))
+                        Ui.Click(picker, "Test\\Calendar\\" + folder);
+                    Ui.Find<Button>(picker, "btnOK").PerformClick();
+                });
+                Ui.Find<Button>(window, "btnChooseMultiFolder").PerformClick();
+
+                Assert.Equal(folders.Take(10), Ui.GridRows(window));
+            }
+            Assert.Empty(Ui.Messages);
         }
 
         [Fact]
@@ -262,6 +286,16 @@ namespace Duplicate_Appointment_Remover.Tests
             }
             Settings.Default.Reload();
             Assert.Equal(new object[] { false, "1000", "" }, new object[] { Settings.Default.cbBody, Settings.Default.txtMaxDuplicates, Settings.Default.PathsOfFolder });
+
+            var application = Ui.Calendar("");
+            Settings.Default.PathsOfFolder = Ui.SavedFolders("Calendar");
+            using (var window = Ui.Window(application))
+            {
+                Ui.Answer<ChooseFolder>(picker => Ui.Find<Button>(picker, "btndeleteEmail").PerformClick());
+                Ui.Find<Button>(window, "btnChooseMultiFolder").PerformClick();
+                window.btnCancel.PerformClick();
+            }
+            Assert.Contains("<FullPath>\\\\Test\\Calendar</FullPath>", Settings.Default.PathsOfFolder);
         }
     }
 }

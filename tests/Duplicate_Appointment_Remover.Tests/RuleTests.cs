@@ -22,14 +22,15 @@ namespace Duplicate_Appointment_Remover.Tests
                 Ui.Appointment("Edge", "10:00:00") + Ui.Appointment("Edge", "10:00:02") +
                 Ui.Appointment("Far", "11:00:00") + Ui.Appointment("Far", "11:00:03") +
                 Ui.Appointment("Meet", "13:00:00", "attendees='Alice Smith'") + Ui.Appointment("Meet", "13:00:00", "attendees='alice@example.com'") +
-                Ui.Appointment("Meet", "13:00:00", "attendees='Bob Jones'"));
+                Ui.Appointment("Meet", "13:00:00", "attendees='Bob Jones'") + Ui.Appointment("Встреча", "14:00:00") + Ui.Appointment("Обед", "14:00:00") +
+                Ui.Appointment("Call", "15:00:00", "attendees='Alice Smith; Bob Jones'") + Ui.Appointment("Call", "15:00:00", "attendees='Carol White'"));
             Settings.Default.cbRequiredAttendees = true;
             Settings.Default.PathsOfFolder = Ui.SavedFolders("Calendar");
 
             RemoveNow(application);
 
-            Assert.Equal(new[] { "3 Duplicate appointment has been removed from 9 appointments." }, Ui.Messages);
-            Assert.Equal(new[] { "Plan", "Edge", "Far", "Far", "Meet", "Meet" }, Ui.Subjects(Ui.Folder(application, "Test\\Calendar")));
+            Assert.Equal(new[] { "3 Duplicate appointment has been removed from 13 appointments." }, Ui.Messages);
+            Assert.Equal(new[] { "Plan", "Edge", "Far", "Far", "Meet", "Meet", "Встреча", "Обед", "Call", "Call" }, Ui.Subjects(Ui.Folder(application, "Test\\Calendar")));
         }
 
         [Fact]

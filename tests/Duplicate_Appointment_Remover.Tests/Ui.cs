@@ -107,6 +107,15 @@ namespace Duplicate_Appointment_Remover.Tests
             node.TreeView.SelectedNode = node;
         }
 
+        /// <summary>Clicks the check box of the folder's node in a folder tree, as a user does.</summary>
+        public static void Click(Control dialog, string fullPath)
+        {
+            TreeNode node = Node(dialog, fullPath);
+            node.EnsureVisible();
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(node.TreeView,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.Left - node.TreeView.ImageList.ImageSize.Width - 12, node.Bounds.Top + node.Bounds.Height / 2, 0) });
+        }
+
         static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
