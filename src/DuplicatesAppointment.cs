@@ -22,7 +22,7 @@ namespace Duplicate_Appointment_Remover
         /// null until saved settings or a picker supply a list.
         /// </summary>
         DataTable dtFullPath;
-        ToolTip ttDuplicates_Contact;
+        ToolTip ttDuplicates_Appointment;
 
 
         #region Constructors
@@ -1041,20 +1041,20 @@ namespace Duplicate_Appointment_Remover
                 gbWhereToScan.Enabled = false;
 
                 btnRemoveNow.Text = "Working...";
-                int lvMaxEliminateEmailCount = 0;
+                int lvMaxDuplicates = 0;
                 int lvAdvanceSeconds = 0;
 
-                SaveEmailsAttachments objSenderLogFile = new SaveEmailsAttachments(application, this);
-                objSenderLogFile.LogMessage("Start Time");
+                SaveEmailsAttachments objDuplicateRemover = new SaveEmailsAttachments(application, this);
+                objDuplicateRemover.LogMessage("Start Time");
 
-                Boolean MatchingCriteriaCount = false;
+                Boolean MatchingCriteriaChosen = false;
 
 
                 // A false result is reported as no compare field being chosen, and the run stops
                 // before anything is touched.
-                MatchingCriteriaCount = objSenderLogFile.ValidateAndFillTheDataTableColumns();
+                MatchingCriteriaChosen = objDuplicateRemover.ValidateAndFillTheDataTableColumns();
 
-                if (MatchingCriteriaCount == false)
+                if (MatchingCriteriaChosen == false)
                 {
                     MessageBox.Show("You must specify at least one field of data to compare.", "Configuration Error");
                     cvTac.btnApplyChanges.Enabled = true;
@@ -1076,7 +1076,7 @@ namespace Duplicate_Appointment_Remover
                 // controls and shows the error.
                 if (Duplicate_Appointment_Remover.Properties.Settings.Default.txtMaxDuplicates.ToString() != "")
                 {
-                    lvMaxEliminateEmailCount =
+                    lvMaxDuplicates =
                         Convert.ToInt32(
                             Duplicate_Appointment_Remover.Properties.Settings.Default.txtMaxDuplicates.ToString());
                 }
@@ -1092,14 +1092,14 @@ namespace Duplicate_Appointment_Remover
                 // compares trimmed FullPath values with ordinal, case-sensitive string equality.
                 if (Duplicate_Appointment_Remover.Properties.Settings.Default.rbtnMoveDuplicates == true)
                 {
-                    string txtMoveDuplicatesparentfolder = objSenderLogFile.initializeDuplicateFolder();
-                    if (txtMoveDuplicatesparentfolder != "" && dtFullPath != null)
+                    string moveDuplicatesFolderPath = objDuplicateRemover.initializeDuplicateFolder();
+                    if (moveDuplicatesFolderPath != "" && dtFullPath != null)
                     {
                         foreach (DataRow lvRow in dtFullPath.Rows)
                         {
                             string lvFullpath = lvRow["FullPath"].ToString() ?? "";
 
-                            if (lvFullpath.Trim() == txtMoveDuplicatesparentfolder.Trim())
+                            if (lvFullpath.Trim() == moveDuplicatesFolderPath.Trim())
                             {
                                 MessageBox.Show(
                                     "Cannot remove duplicate from '" + lvRow["OutlookFolders"].ToString() +
@@ -1130,11 +1130,11 @@ namespace Duplicate_Appointment_Remover
                     foreach (DataRow lvRow in dtFullPath.Rows)
                     {
                         string lvFullpath = lvRow["FullPath"].ToString() ?? "";
-                        objSenderLogFile.LogMessage("Full Path " + lvFullpath);
-                        totalItemcount += objSenderLogFile.CountFolders(lvFullpath);
+                        objDuplicateRemover.LogMessage("Full Path " + lvFullpath);
+                        totalItemcount += objDuplicateRemover.CountFolders(lvFullpath);
                     }
 
-                    objSenderLogFile.LogMessage(totalItemcount + "");
+                    objDuplicateRemover.LogMessage(totalItemcount + "");
 
                     pbRemoveDuplicates.Maximum = totalItemcount;
                     pbRemoveDuplicates.Minimum = 0;
@@ -1151,7 +1151,7 @@ namespace Duplicate_Appointment_Remover
                             // folders are still processed.
                             try
                             {
-                                objSenderLogFile.getAlltheAppointmentinDataTable(lvMaxEliminateEmailCount,
+                                objDuplicateRemover.getAlltheAppointmentinDataTable(lvMaxDuplicates,
                                     lvAdvanceSeconds, lvFullpath, totalItemcount);
                             }
                             catch (Exception ex)
@@ -1164,9 +1164,9 @@ namespace Duplicate_Appointment_Remover
 
                         // The counter is shown less one, and a value of 1 or less is shown as 0.
                         // For example, a counter of 5 after the run reports 4 duplicates removed.
-                        string message = (objSenderLogFile.lvMaxEliminateEmailCount != 1 &&
-                                          objSenderLogFile.lvMaxEliminateEmailCount > 1 == true
-                            ? (objSenderLogFile.lvMaxEliminateEmailCount - 1)
+                        string message = (objDuplicateRemover.lvEliminateAppointmentCount != 1 &&
+                                          objDuplicateRemover.lvEliminateAppointmentCount > 1 == true
+                            ? (objDuplicateRemover.lvEliminateAppointmentCount - 1)
                             : 0) + " Duplicate appointment has been removed from " + totalItemcount + " appointments.";
 
                         MessageBox.Show(message ?? "", "Turbo Add-ins");
@@ -1186,7 +1186,7 @@ namespace Duplicate_Appointment_Remover
                     MessageBox.Show("Please select a folder and then try again.", "Duplicate Appointment Remover");
                 }
 
-                objSenderLogFile.LogMessage("End Time");
+                objDuplicateRemover.LogMessage("End Time");
                 btnRemoveNow.Text = "Remove Now";
                 cvTac.btnApplyChanges.Enabled = true;
                 cvTac.btnCancel.Enabled = true;
@@ -1226,44 +1226,44 @@ namespace Duplicate_Appointment_Remover
         /// </summary>
         public void GenerateToolTip()
         {
-            ttDuplicates_Contact = new ToolTip();
+            ttDuplicates_Appointment = new ToolTip();
 
             string Element = "Click this button to select one Outlook folder to scan for duplicates.";
-            ttDuplicates_Contact.SetToolTip(btnChooseFolder, Element);
+            ttDuplicates_Appointment.SetToolTip(btnChooseFolder, Element);
 
             Element = "Click this button to select multiple Outlook folder to scan for duplicates.";
-            ttDuplicates_Contact.SetToolTip(btnChooseMultiFolder, Element);
+            ttDuplicates_Appointment.SetToolTip(btnChooseMultiFolder, Element);
 
             Element = "Choose this option to delete found duplicates.";
-            ttDuplicates_Contact.SetToolTip(rbtnDeleteDuplicates, Element);
+            ttDuplicates_Appointment.SetToolTip(rbtnDeleteDuplicates, Element);
 
             Element = "Choose this option to move duplicates to another destination instead of deleting them.";
-            ttDuplicates_Contact.SetToolTip(rbtnMoveDuplicates, Element);
+            ttDuplicates_Appointment.SetToolTip(rbtnMoveDuplicates, Element);
 
             Element = "Click this button to select an Outlook folder to move duplicates to.";
-            ttDuplicates_Contact.SetToolTip(txtMoveDuplicates, Element);
-            ttDuplicates_Contact.SetToolTip(btnHDChooseFolder, Element);
+            ttDuplicates_Appointment.SetToolTip(txtMoveDuplicates, Element);
+            ttDuplicates_Appointment.SetToolTip(btnHDChooseFolder, Element);
 
             Element = "This is where you can see progress eliminating duplicates moving along.";
-            ttDuplicates_Contact.SetToolTip(pbRemoveDuplicates, Element);
+            ttDuplicates_Appointment.SetToolTip(pbRemoveDuplicates, Element);
 
             Element = "Click this button to begin removing duplicates.";
-            ttDuplicates_Contact.SetToolTip(btnRemoveNow, Element);
+            ttDuplicates_Appointment.SetToolTip(btnRemoveNow, Element);
 
             Element = "Displays the Outlook folders you have selected to scan for duplicates.";
-            ttDuplicates_Contact.SetToolTip(dgvOutlookFolder, Element);
+            ttDuplicates_Appointment.SetToolTip(dgvOutlookFolder, Element);
 
             Element = "Use this area to set the maximum number of duplicates will be removed" + Environment.NewLine +
                       "during each removal process.if you believe you have thousands of duplicates" +
                       Environment.NewLine + "to remove, set this number to 1,000 or less.";
-            ttDuplicates_Contact.SetToolTip(txtMaxDuplicates, Element);
+            ttDuplicates_Appointment.SetToolTip(txtMaxDuplicates, Element);
 
             Element =
                 "Choose a number of seconds where items will be considered to be the same. For example," +
                 Environment.NewLine +
                 "if two emails arrive three seconds aparts they will be considered as two different items " +
                 Environment.NewLine + "unless the number of ";
-            ttDuplicates_Contact.SetToolTip(txtAdvanceSeconds, Element);
+            ttDuplicates_Appointment.SetToolTip(txtAdvanceSeconds, Element);
         }
         #endregion
 

@@ -12,7 +12,7 @@ using Exception = System.Exception;
 namespace Duplicate_Appointment_Remover
 {
     /// <summary>
-    /// The progress label and bar on DupContact are used only by getAlltheAppointmentinDataTable.
+    /// The progress label and bar on dupAppointment are used only by getAlltheAppointmentinDataTable.
     /// dtAppointment is kept between calls, so its columns must be rebuilt whenever the ticked
     /// fields change.
     /// </summary>
@@ -20,7 +20,7 @@ namespace Duplicate_Appointment_Remover
     {
         private Application application;
         private string pathOfFolder;
-        private DuplicatesAppointment DupContact;
+        private DuplicatesAppointment dupAppointment;
         private string txtNameOfFolder;
         MAPIFolder lvMAPIduplicateFolder = null;
         DataTable dtAppointment = new DataTable();
@@ -29,7 +29,7 @@ namespace Duplicate_Appointment_Remover
         /// Counts removals starting at 1, so it is one more than the number removed. Reset it
         /// before a new run, because the field stays set across calls.
         /// </summary>
-        public int lvMaxEliminateEmailCount = 1;
+        public int lvEliminateAppointmentCount = 1;
         List<string> paths = new List<string>();
 
         public SaveEmailsAttachments(Application app,string Path,string txtName)
@@ -50,7 +50,7 @@ namespace Duplicate_Appointment_Remover
         public SaveEmailsAttachments(Application app,DuplicatesAppointment Dup)
         {
             application = app;
-            DupContact = Dup;
+            dupAppointment = Dup;
         }
 
         public void InitializeAttachmentDownloads()
@@ -89,7 +89,7 @@ namespace Duplicate_Appointment_Remover
                         }
                         else
                         {
-                            // recursive call to fetch all the sun folders
+                            // recursive call to fetch all the sub folders
                             dEnumerateFolders(subFolder);
                         }
                     }
@@ -174,7 +174,7 @@ namespace Duplicate_Appointment_Remover
                         }
                         else
                         {
-                            // recursive call to fetch all the sun folders
+                            // recursive call to fetch all the sub folders
                             gettingEnumerateFolders(subFolder);
                         }
                     }
@@ -333,7 +333,7 @@ namespace Duplicate_Appointment_Remover
                     }
                     else
                     {
-                        // recursive call to fetch all the sun folders
+                        // recursive call to fetch all the sub folders
                         nEnumerateFolders(subFolder);
                     }
                 }
@@ -452,7 +452,7 @@ namespace Duplicate_Appointment_Remover
                         }
                         else
                         {
-                            // recursive call to fetch all the sun folders
+                            // recursive call to fetch all the sub folders
                             uEnumerateFolders(subFolder);
                         }
                     }
@@ -570,8 +570,8 @@ namespace Duplicate_Appointment_Remover
                 }
 
                 int progressValue = 0;    
-                DupContact.lblFolderProgress.Text = "Please wait collecting information from Folder : " + Environment.NewLine + getSelectedFolder.FolderPath.ToString();
-                DupContact.Refresh();
+                dupAppointment.lblFolderProgress.Text = "Please wait collecting information from Folder : " + Environment.NewLine + getSelectedFolder.FolderPath.ToString();
+                dupAppointment.Refresh();
               
                 Folder deletedFolder = application.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems) as Folder;
                 foreach (object obj in folder.Items)
@@ -664,15 +664,15 @@ namespace Duplicate_Appointment_Remover
                     }
                 }
 
-                DupContact.lblFolderProgress.Text = "Removing duplicates from folder : " + Environment.NewLine + getSelectedFolder.FolderPath.ToString();
-                DupContact.Refresh();
+                dupAppointment.lblFolderProgress.Text = "Removing duplicates from folder : " + Environment.NewLine + getSelectedFolder.FolderPath.ToString();
+                dupAppointment.Refresh();
 
                 for (int i = 0; i < dtAppointment.Rows.Count; i++)
                 {
-                    // lvMaxEliminateEmailCount starts at 1 and rises by one for each removed item.
+                    // lvEliminateAppointmentCount starts at 1 and rises by one for each removed item.
                     // With lvMaxDuplicates = 3, removals stop once three items are gone, because
                     // the count then reads 4.
-                    if (lvMaxDuplicates < lvMaxEliminateEmailCount)
+                    if (lvMaxDuplicates < lvEliminateAppointmentCount)
                     {
                         break;
                     }
@@ -762,7 +762,7 @@ namespace Duplicate_Appointment_Remover
                         // though, so the row after a removed one can be skipped on that pass.
                         for (int k = 0; k < dr1.Length - 1; k++)
                         {
-                            if (lvMaxDuplicates < lvMaxEliminateEmailCount)
+                            if (lvMaxDuplicates < lvEliminateAppointmentCount)
                             {
                                 break;
                             }
@@ -770,12 +770,12 @@ namespace Duplicate_Appointment_Remover
                             {
                                 if (Duplicate_Appointment_Remover.Properties.Settings.Default.rbtnDeleteDuplicates == true)
                                 {
-                                    AppointmentItem tartgetAppointment = null;
+                                    AppointmentItem targetAppointment = null;
                                     try
                                     {
                                         Microsoft.Office.Interop.Outlook.NameSpace outlookNameSpace = application.GetNamespace("MAPI");
-                                        tartgetAppointment = outlookNameSpace.GetItemFromID(dr1[k]["EntryID"].ToString(), System.Reflection.Missing.Value) as AppointmentItem;
-                                        if (tartgetAppointment != null)
+                                        targetAppointment = outlookNameSpace.GetItemFromID(dr1[k]["EntryID"].ToString(), System.Reflection.Missing.Value) as AppointmentItem;
+                                        if (targetAppointment != null)
                                         {
                                             // Deleting from Deleted Items is permanent. Anywhere
                                             // else, Delete only moves the item into Deleted Items,
@@ -783,7 +783,7 @@ namespace Duplicate_Appointment_Remover
                                             // there.
                                             if (deletedFolder.FolderPath == fullPath)
                                             {
-                                                    tartgetAppointment.Delete();
+                                                    targetAppointment.Delete();
                                             }
                                             else
                                             {
@@ -792,10 +792,10 @@ namespace Duplicate_Appointment_Remover
                                                 // the move, so the old ID cannot be used. Save must
                                                 // come before Delete so the property is still on the
                                                 // item when it lands there.
-                                                UserProperty objDeletemark = tartgetAppointment.UserProperties.Add("DeleteMeNow", OlUserPropertyType.olYesNo, true, Type.Missing);
+                                                UserProperty objDeletemark = targetAppointment.UserProperties.Add("DeleteMeNow", OlUserPropertyType.olYesNo, true, Type.Missing);
                                                 objDeletemark.Value = true;
-                                                tartgetAppointment.Save();
-                                                tartgetAppointment.Delete();
+                                                targetAppointment.Save();
+                                                targetAppointment.Delete();
                                                 // Every appointment in Deleted Items that carries
                                                 // DeleteMeNow is deleted again, which removes it for
                                                 // good. This includes ones flagged on earlier
@@ -819,12 +819,12 @@ namespace Duplicate_Appointment_Remover
                                             // handled, so later Select calls cannot match an item
                                             // that is already gone.
                                             dtAppointment.Rows.Remove(dr1[k]);
-                                            lvMaxEliminateEmailCount++;
+                                            lvEliminateAppointmentCount++;
                                             
-                                            if (tartgetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(tartgetAppointment))
+                                            if (targetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(targetAppointment))
                                             {
-                                                System.Runtime.InteropServices.Marshal.ReleaseComObject(tartgetAppointment);
-                                                tartgetAppointment = null;
+                                                System.Runtime.InteropServices.Marshal.ReleaseComObject(targetAppointment);
+                                                targetAppointment = null;
                                                 GC.Collect();
                                             }
                                         }
@@ -836,22 +836,22 @@ namespace Duplicate_Appointment_Remover
                                             _Excep.StackTrace + ": >    " + Environment.NewLine + 
                                             "  " + _Excep.InnerException + Environment.NewLine + 
                                             "  " + _Excep.Message +" ");
-                                        if (tartgetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(tartgetAppointment))
+                                        if (targetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(targetAppointment))
                                         {
-                                            System.Runtime.InteropServices.Marshal.ReleaseComObject(tartgetAppointment);
-                                            tartgetAppointment = null;
+                                            System.Runtime.InteropServices.Marshal.ReleaseComObject(targetAppointment);
+                                            targetAppointment = null;
                                             GC.Collect();
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    AppointmentItem tartgetAppointment = null;
+                                    AppointmentItem targetAppointment = null;
                                     try
                                     {
                                         Microsoft.Office.Interop.Outlook.NameSpace outlookNameSpace = application.GetNamespace("MAPI");
-                                        tartgetAppointment = outlookNameSpace.GetItemFromID(dr1[k]["EntryID"].ToString(), System.Reflection.Missing.Value) as AppointmentItem;
-                                        if (tartgetAppointment != null)
+                                        targetAppointment = outlookNameSpace.GetItemFromID(dr1[k]["EntryID"].ToString(), System.Reflection.Missing.Value) as AppointmentItem;
+                                        if (targetAppointment != null)
                                         {
 
                                             // Moving into the folder being scanned would do
@@ -863,23 +863,23 @@ namespace Duplicate_Appointment_Remover
                                                 // delete instead.
                                                 if (deletedFolder.FolderPath == fullPath)
                                                 {
-                                                    tartgetAppointment.Delete();
+                                                    targetAppointment.Delete();
                                                 }
                                                 else
                                                 {
-                                                    tartgetAppointment.Move(lvMAPIduplicateFolder);
+                                                    targetAppointment.Move(lvMAPIduplicateFolder);
                                                 }
                                                 dtAppointment.Rows.Remove(dr1[k]);
-                                                lvMaxEliminateEmailCount++;
+                                                lvEliminateAppointmentCount++;
                                             }
                                             else
                                             {
                                                 // please don't add same folder for clean up.
                                             }
-                                            if (tartgetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(tartgetAppointment))
+                                            if (targetAppointment != null && System.Runtime.InteropServices.Marshal.IsComObject(targetAppointment))
                                             {
-                                                System.Runtime.InteropServices.Marshal.ReleaseComObject(tartgetAppointment);
-                                                tartgetAppointment = null;
+                                                System.Runtime.InteropServices.Marshal.ReleaseComObject(targetAppointment);
+                                                targetAppointment = null;
                                                 GC.Collect();
                                             }
                                         }
@@ -894,14 +894,14 @@ namespace Duplicate_Appointment_Remover
                                 // every row with no duplicates. It can therefore pass the number
                                 // of rows, so it is clamped to Maximum.
                                 progressValue++;
-                                DupContact.pbRemoveDuplicates.Value = progressValue >= DupContact.pbRemoveDuplicates.Maximum ? DupContact.pbRemoveDuplicates.Maximum : progressValue;
+                                dupAppointment.pbRemoveDuplicates.Value = progressValue >= dupAppointment.pbRemoveDuplicates.Maximum ? dupAppointment.pbRemoveDuplicates.Maximum : progressValue;
                             }
                         }
                     }
                     else
                     {
                         progressValue++;
-                        DupContact.pbRemoveDuplicates.Value = progressValue >= DupContact.pbRemoveDuplicates.Maximum ? DupContact.pbRemoveDuplicates.Maximum : progressValue;
+                        dupAppointment.pbRemoveDuplicates.Value = progressValue >= dupAppointment.pbRemoveDuplicates.Maximum ? dupAppointment.pbRemoveDuplicates.Maximum : progressValue;
 
                     }
                 }
@@ -916,7 +916,7 @@ namespace Duplicate_Appointment_Remover
         /// Categories alone is not allowed, so it needs at least one other field besides
         /// Recurrences. If Categories is not ticked, this check passes.
         /// </summary>
-        public bool Check_CheckBox_ForCategoriesPhone_Checked()
+        public bool Check_CheckBox_ForCategories_Checked()
         {
             bool isValid = false;
             if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbCategories == true)
@@ -956,7 +956,7 @@ namespace Duplicate_Appointment_Remover
         /// Recurrences must be ticked together with a field other than Categories. If Recurrences
         /// is not ticked, this check passes.
         /// </summary>
-        public bool Check_CheckBox_ForRecurrencesAddress_Checked()
+        public bool Check_CheckBox_ForRecurrences_Checked()
         {
             bool isValid = false;
             if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbRecurrences == true)
@@ -1105,26 +1105,26 @@ namespace Duplicate_Appointment_Remover
             bool isValid = true;
             dtAppointment.Columns.Clear();
             dtAppointment.Columns.Add("EntryID");
-            bool isHaveRecurrenceAndCategory = false;
-            bool isHaveRecurrenceandAttendees = false;
-            bool isHaveCategoryAndAttendees = false;
+            bool isRecurrencesValid = false;
+            bool isCategoriesValid = false;
+            bool isAnyFieldTicked = false;
             //Filling The columns according to customer choise
 
-            isHaveCategoryAndAttendees = Check_CheckBox_For_Unchecked_And_Checked();
+            isAnyFieldTicked = Check_CheckBox_For_Unchecked_And_Checked();
 
-            if (isHaveCategoryAndAttendees == false)
+            if (isAnyFieldTicked == false)
             {
                 isValid = false;
             }
-            isHaveRecurrenceAndCategory = Check_CheckBox_ForRecurrencesAddress_Checked();
+            isRecurrencesValid = Check_CheckBox_ForRecurrences_Checked();
 
-            if (isHaveRecurrenceAndCategory == false)
+            if (isRecurrencesValid == false)
             {
                 isValid = false;
                 return isValid;
             }
-            isHaveRecurrenceandAttendees = Check_CheckBox_ForCategoriesPhone_Checked();
-            if (isHaveRecurrenceandAttendees == false)
+            isCategoriesValid = Check_CheckBox_ForCategories_Checked();
+            if (isCategoriesValid == false)
             {
                 isValid = false;
                 return isValid;
@@ -1161,32 +1161,32 @@ namespace Duplicate_Appointment_Remover
         /// </summary>
         public string ResolveName(string Name)
         {
-            string folderName = Name.Replace("'", "");
+            string resolvedName = Name.Replace("'", "");
             try
             {
                 Microsoft.Office.Interop.Outlook.Application outlook = new Microsoft.Office.Interop.Outlook.Application();
                 Microsoft.Office.Interop.Outlook.NameSpace outlookNameSpace = null;
-                Recipient recipt1 = null;
+                Recipient recipient = null;
                 outlook = application;
                 outlookNameSpace = outlook.GetNamespace("MAPI");
-                recipt1 = outlookNameSpace.CreateRecipient(Name);
+                recipient = outlookNameSpace.CreateRecipient(Name);
 
-                if (recipt1 != null)
+                if (recipient != null)
                 {
-                    recipt1.Resolve();
+                    recipient.Resolve();
 
-                    if (recipt1.Resolved)
+                    if (recipient.Resolved)
                     {
-                        folderName = recipt1.Address != null ? recipt1.Address.ToString() : "";
-                        return folderName.Replace("'","");
+                        resolvedName = recipient.Address != null ? recipient.Address.ToString() : "";
+                        return resolvedName.Replace("'","");
                     }
                 }
             }
             catch (Exception)
             {
-                return folderName;
+                return resolvedName;
             }
-            return folderName;
+            return resolvedName;
         }
 
     }
