@@ -6,14 +6,12 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
-using Office = Microsoft.Office.Interop.Outlook;
 
 using System.Data.OleDb;
 using System.IO;
 using System.Security.Cryptography;
 using System.Collections;
 
-using Microsoft.Office.Interop.Outlook;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 using Microsoft.Win32;
@@ -28,7 +26,7 @@ namespace Duplicate_Appointment_Remover
     /// </summary>
     public class ChooseFolder : Form
     {
-        #region Variabe Declaration
+        #region Variable Declaration
 
         private System.Windows.Forms.TreeView treeView1;
         private System.Windows.Forms.Button btnCancel;
@@ -331,10 +329,10 @@ namespace Duplicate_Appointment_Remover
         /// Selection mode: CheckBoxes stays false, so one folder at a time is chosen through
         /// treeView1_AfterSelect.
         /// </summary>
-        public ChooseFolder(Outlook.Application applicationData,DuplicatesAppointment tacc,int checkMultiFolder,List<string>  allPath)
+        public ChooseFolder(Outlook.Application applicationData,DuplicatesAppointment duplicatesAppointment,int checkMultiFolder,List<string>  allPath)
         {
             application = applicationData;
-            dupAppointment = tacc;
+            dupAppointment = duplicatesAppointment;
             allPathConvertedintoList = allPath;
             // treeView1 is created here, so this must run before the tree is filled.
             InitializeComponent();           
@@ -349,10 +347,10 @@ namespace Duplicate_Appointment_Remover
         /// Checkbox mode. CheckBoxes must be set before populateTreeViewGrid, which picks its
         /// loader from it, and before ExpandAll, whose AfterExpand events check the saved folders.
         /// </summary>
-        public ChooseFolder(Outlook.Application applicationData, DuplicatesAppointment tacc,  List<string> allPath)
+        public ChooseFolder(Outlook.Application applicationData, DuplicatesAppointment duplicatesAppointment,  List<string> allPath)
         {
             application = applicationData;
-            dupAppointment = tacc;
+            dupAppointment = duplicatesAppointment;
             allPathConvertedintoList = allPath;
             InitializeComponent();
             treeView1.CheckBoxes = true;
@@ -600,19 +598,19 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Inbox.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Inbox.bmp";
             }
             Bitmap imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image CVIam = imageFile as Image;
-            this.imgListForPaths.Images.Add("Inbox", CVIam);
+            Image Inbox = imageFile as Image;
+            this.imgListForPaths.Images.Add("Inbox", Inbox);
 
             path = "";
             path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Journal.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Journal.bmp";
             }
             imageFile = null;
@@ -624,7 +622,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-DeletedItems.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-DeletedItems.bmp";
             }
             imageFile = null;
@@ -636,7 +634,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Calendar.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Calendar.bmp";
             }
             imageFile = null;
@@ -648,19 +646,19 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Contacts.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Contacts.bmp";
             }
             imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image tes_Folder_32_h = imageFile as Image;
-            this.imgListForPaths.Images.Add("Contacts", tes_Folder_32_h);
+            Image Contacts = imageFile as Image;
+            this.imgListForPaths.Images.Add("Contacts", Contacts);
 
             path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-JunkEmail.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-JunkEmail.bmp";
             }
             imageFile = null;
@@ -672,7 +670,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Notes.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Notes.bmp";
             }
             imageFile = null;
@@ -684,7 +682,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Outbox.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Outbox.bmp";
             }
             imageFile = null;
@@ -696,7 +694,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-PersonalFolders.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-PersonalFolders.bmp";
             }
             imageFile = null;
@@ -708,7 +706,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-SentItems.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-SentItems.bmp";
             }
             imageFile = null;
@@ -720,7 +718,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Subfolders.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Subfolders.bmp";
             }
             imageFile = null;
@@ -732,7 +730,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-TopLevelFolders.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-TopLevelFolders.bmp";
             }
             imageFile = null;
@@ -744,7 +742,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Tasks.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Tasks.bmp";
             }
             imageFile = null;
@@ -756,7 +754,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\OL2003-Drafts.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\OL2003-Drafts.bmp";
             }
             imageFile = null;
@@ -768,7 +766,7 @@ namespace Duplicate_Appointment_Remover
             path += "\\Turbo add-in\\Image\\RSS.bmp";
             if (File.Exists(path) == false)
             {
-                path = InstalltionDirectory();
+                path = InstallationDirectory();
                 path += "\\Image\\RSS.bmp";
             }
             imageFile = null;
@@ -784,11 +782,11 @@ namespace Duplicate_Appointment_Remover
         public string getFolderTypeKey(string subPath, string FullPath)
         {
             string imageKey = "";
-            string[] aimgFoldePath = FullPath.Split('\\');
+            string[] folderPathParts = FullPath.Split('\\');
             // Splitting "\\Mailbox\Inbox" on "\" gives "", "", "Mailbox", "Inbox", which is four
             // parts. Up to five parts covers a store and two levels below it; deeper paths use the
             // shorter rule set in the else branch.
-            if (aimgFoldePath.Length <= 5)
+            if (folderPathParts.Length <= 5)
             {
                 if (subPath == "Inbox")
                 {
@@ -1090,8 +1088,8 @@ namespace Duplicate_Appointment_Remover
                             // This list is taken before any row is removed, so the insert block
                             // below sees the boxes as they were before this toggle and inserts
                             // only when the path was absent.
-                            List<string> convertedFullPath = addTextBoxValueForComparingText();
-                            if (!convertedFullPath.Contains(convertFullPath))
+                            List<string> textBoxPaths = addTextBoxValueForComparingText();
+                            if (!textBoxPaths.Contains(convertFullPath))
                             {
                                 rgData.dtPaths.Rows.Add(convertFullPath, e.Node.Text ?? "");
 
@@ -1123,9 +1121,9 @@ namespace Duplicate_Appointment_Remover
 
 
 
-                            if (convertedFullPath != null)
+                            if (textBoxPaths != null)
                             {
-                                if (!convertedFullPath.Contains(fullPath))
+                                if (!textBoxPaths.Contains(fullPath))
                                 {
                                     // The text boxes work as a stack filled from txtOne down: the
                                     // new path goes into txtOne and every filled box moves one
@@ -1248,7 +1246,7 @@ namespace Duplicate_Appointment_Remover
                     string convertFullPath = "\\\\" + e.Node.FullPath;
                     fullPath = convertFullPath;
 
-                    List<string> convertedFullPath = addTextBoxValueForComparingText();
+                    List<string> textBoxPaths = addTextBoxValueForComparingText();
                     if (e.Node.Checked)
                     {
                         rgData.dtPaths.Rows.Add(convertFullPath, e.Node.Text ?? "");
@@ -1278,9 +1276,9 @@ namespace Duplicate_Appointment_Remover
 
 
 
-                    if (convertedFullPath != null)
+                    if (textBoxPaths != null)
                     {
-                        if (e.Node.Checked && !convertedFullPath.Contains(fullPath))
+                        if (e.Node.Checked && !textBoxPaths.Contains(fullPath))
                         {
                             // Same stack insert as above: newest path in txtOne, older ones
                             // shifted down, no change once all ten are filled.
@@ -1746,7 +1744,7 @@ namespace Duplicate_Appointment_Remover
         /// CodeBase is a file URI for the place the assembly was loaded from; Uri.LocalPath turns
         /// it back into a local path, whose directory part is returned.
         /// </summary>
-        public string InstalltionDirectory()
+        public string InstallationDirectory()
         {
             //Extract the folder path of the installed file
             string path = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
