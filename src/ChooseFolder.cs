@@ -373,7 +373,7 @@ namespace Duplicate_Appointment_Remover
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         public void checkedPopulateTreeView(TreeView treeView, IEnumerable<string> paths, char pathSeparator)
@@ -391,9 +391,6 @@ namespace Duplicate_Appointment_Remover
         {
             Outlook.Application outlookApplication = null;
             Outlook.NameSpace nameSpace = null;
-            Outlook.MailItem mail = null;
-            Outlook.MAPIFolder inboxFolder = null;
-            Outlook.MAPIFolder folder = null;
             try
             {
                 outlookApplication = new Outlook.Application();
@@ -456,7 +453,6 @@ namespace Duplicate_Appointment_Remover
             {
                 nameSpace = null;
                 outlookApplication = null;
-                inboxFolder = null;
             }
         }
         /// <summary>
@@ -551,7 +547,7 @@ namespace Duplicate_Appointment_Remover
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -578,7 +574,7 @@ namespace Duplicate_Appointment_Remover
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -602,10 +598,8 @@ namespace Duplicate_Appointment_Remover
                 path += "\\Image\\OL2003-Inbox.bmp";
             }
             Bitmap imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image Inbox = imageFile as Image;
-            this.imgListForPaths.Images.Add("Inbox", Inbox);
+            this.imgListForPaths.Images.Add("Inbox", imageFile);
 
-            path = "";
             path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Journal.bmp";
             if (File.Exists(path) == false)
@@ -613,166 +607,138 @@ namespace Duplicate_Appointment_Remover
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Journal.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image journal = imageFile as Image;
-            this.imgListForPaths.Images.Add("Journal", journal);
+            this.imgListForPaths.Images.Add("Journal", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-DeletedItems.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-DeletedItems.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image DeletedItems = imageFile as Image;
-            this.imgListForPaths.Images.Add("DeletedItems", DeletedItems);
+            this.imgListForPaths.Images.Add("DeletedItems", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Calendar.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Calendar.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image Calendar = imageFile as Image;
-            this.imgListForPaths.Images.Add("Calendar", Calendar);
+            this.imgListForPaths.Images.Add("Calendar", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Contacts.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Contacts.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image Contacts = imageFile as Image;
-            this.imgListForPaths.Images.Add("Contacts", Contacts);
+            this.imgListForPaths.Images.Add("Contacts", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-JunkEmail.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-JunkEmail.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image JunkEmail = imageFile as Image;
-            this.imgListForPaths.Images.Add("JunkEmail", JunkEmail);
+            this.imgListForPaths.Images.Add("JunkEmail", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Notes.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Notes.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image Notes = imageFile as Image;
-            this.imgListForPaths.Images.Add("Notes", Notes);
+            this.imgListForPaths.Images.Add("Notes", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Outbox.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Outbox.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image Outbox = imageFile as Image;
-            this.imgListForPaths.Images.Add("Outbox", Outbox);
+            this.imgListForPaths.Images.Add("Outbox", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-PersonalFolders.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-PersonalFolders.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image PersonalFolders = imageFile as Image;
-            this.imgListForPaths.Images.Add("PersonalFolders", PersonalFolders);
+            this.imgListForPaths.Images.Add("PersonalFolders", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-SentItems.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-SentItems.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image SentItems = imageFile as Image;
-            this.imgListForPaths.Images.Add("SentItems", SentItems);
+            this.imgListForPaths.Images.Add("SentItems", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Subfolders.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Subfolders.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image SubFolder = imageFile as Image;
-            this.imgListForPaths.Images.Add("Subfolders", SubFolder);
+            this.imgListForPaths.Images.Add("Subfolders", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-TopLevelFolders.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-TopLevelFolders.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image TopLevel = imageFile as Image;
-            this.imgListForPaths.Images.Add("TopLevelFolders", TopLevel);
+            this.imgListForPaths.Images.Add("TopLevelFolders", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Tasks.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Tasks.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image Tasks = imageFile as Image;
-            this.imgListForPaths.Images.Add("Tasks", Tasks);
+            this.imgListForPaths.Images.Add("Tasks", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\OL2003-Drafts.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\OL2003-Drafts.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image Drafts = imageFile as Image;
-            this.imgListForPaths.Images.Add("Drafts", Drafts);
+            this.imgListForPaths.Images.Add("Drafts", imageFile);
 
-            path = ""; path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
+            path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles);
             path += "\\Turbo add-in\\Image\\RSS.bmp";
             if (File.Exists(path) == false)
             {
                 path = InstallationDirectory();
                 path += "\\Image\\RSS.bmp";
             }
-            imageFile = null;
             imageFile = new System.Drawing.Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
-            Image RSSFeeds = imageFile as Image;
-            this.imgListForPaths.Images.Add("RSS", RSSFeeds);
+            this.imgListForPaths.Images.Add("RSS", imageFile);
         }
         /// <summary>
         /// Picks an image key for a folder. Within each group the rules run in order and the last
@@ -911,7 +877,7 @@ namespace Duplicate_Appointment_Remover
                         dupAppointment.gridrow(rgData, 1, 0);
                         // Runs after gridrow, so a null SelectedNode only skips this text box
                         // update.
-                        addingTreeNodeDataToTextBox(0, "\\\\" + treeView1.SelectedNode.FullPath.ToString());
+                        addingTreeNodeDataToTextBox(0, "\\\\" + treeView1.SelectedNode.FullPath);
                     }
                     catch (System.Exception)
                     {
@@ -995,7 +961,7 @@ namespace Duplicate_Appointment_Remover
         /// </summary>
         private void btnNewFolder_Click(object sender, EventArgs e)
         {
-            if (fullPath.ToString() != " " && fullPath.ToString() != "")
+            if (fullPath != " " && fullPath != "")
             {
                 NewOlFolder nof = new NewOlFolder(application, fullPath);
                 nof.ShowDialog();
@@ -1023,7 +989,6 @@ namespace Duplicate_Appointment_Remover
             if (treeView1.CheckBoxes == false)
             {
 
-                rgData = null;
                 rgData = new retriveGridData();
 
                 rgData.dtPaths = new DataTable();
@@ -1071,7 +1036,6 @@ namespace Duplicate_Appointment_Remover
                         {
                             if (rgData == null)
                             {
-                                rgData = null;
                                 rgData = new retriveGridData();
                                 rgData.dtPaths = new DataTable();
                                 rgData.dtPaths.Columns.Add("FullPath");
@@ -1103,7 +1067,7 @@ namespace Duplicate_Appointment_Remover
                                 List<DataRow> dtRem = new List<DataRow>();
                                 foreach (DataRow dtRw in rgData.dtPaths.Rows)
                                 {
-                                    if (dtRw["FullPath"].ToString().Trim().ToLower() == convertFullPath.ToString().Trim().ToLower() && dtRw["OutLookFolders"].ToString().Trim().ToLower() == e.Node.Text.ToString().Trim().ToLower())
+                                    if (dtRw["FullPath"].ToString().Trim().ToLower() == convertFullPath.Trim().ToLower() && dtRw["OutLookFolders"].ToString().Trim().ToLower() == e.Node.Text.Trim().ToLower())
                                     {
                                         dtRem.Add(dtRw);
                                         break;
@@ -1236,7 +1200,6 @@ namespace Duplicate_Appointment_Remover
                 {
                     if (rgData == null)
                     {
-                        rgData = null;
                         rgData = new retriveGridData();
                         rgData.dtPaths = new DataTable();
                         rgData.dtPaths.Columns.Add("FullPath");
@@ -1256,7 +1219,7 @@ namespace Duplicate_Appointment_Remover
                         List<DataRow> dtRem = new List<DataRow>();
                         foreach (DataRow dtRw in rgData.dtPaths.Rows)
                         {
-                            if (dtRw["FullPath"].ToString().Trim().ToLower() == convertFullPath.ToString().Trim().ToLower() && dtRw["OutLookFolders"].ToString().Trim().ToLower() == e.Node.Text.ToString().Trim().ToLower())
+                            if (dtRw["FullPath"].ToString().Trim().ToLower() == convertFullPath.Trim().ToLower() && dtRw["OutLookFolders"].ToString().Trim().ToLower() == e.Node.Text.Trim().ToLower())
                             {
                                 dtRem.Add(dtRw);
                                 break;
@@ -1582,43 +1545,43 @@ namespace Duplicate_Appointment_Remover
             List<string> fullPathTextBox = new List<string>();
             if (txtOne.Text != "")
             {
-                fullPathTextBox.Add(txtOne.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtOne.Text);
             }
             if (txtTwo.Text != "")
             {
-                fullPathTextBox.Add(txtTwo.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtTwo.Text);
             }
             if (txtThree.Text != "")
             {
-                fullPathTextBox.Add(txtThree.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtThree.Text);
             }
             if (txtFour.Text != "")
             {
-                fullPathTextBox.Add(txtFour.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtFour.Text);
             }
             if (txtFive.Text != "")
             {
-                fullPathTextBox.Add(txtFive.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtFive.Text);
             }
             if (txtSix.Text != "")
             {
-                fullPathTextBox.Add(txtSix.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtSix.Text);
             }
             if (txtSeven.Text != "")
             {
-                fullPathTextBox.Add(txtSeven.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtSeven.Text);
             }
             if (txtEight.Text != "")
             {
-                fullPathTextBox.Add(txtEight.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtEight.Text);
             }
             if (txtNine.Text != "")
             {
-                fullPathTextBox.Add(txtNine.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtNine.Text);
             }
             if (txtTen.Text != "")
             {
-                fullPathTextBox.Add(txtTen.Text.ToString() ?? "");
+                fullPathTextBox.Add(txtTen.Text);
             }
             return (fullPathTextBox);
         }
@@ -1634,7 +1597,6 @@ namespace Duplicate_Appointment_Remover
         {
             if (convertFullPath == txtOne.Text)
             {
-                txtOne.Text = "";
                 txtOne.Text = txtTwo.Text;
                 txtTwo.Text = txtThree.Text;
                 txtThree.Text = txtFour.Text;
@@ -1648,7 +1610,6 @@ namespace Duplicate_Appointment_Remover
             }
             else if (convertFullPath == txtTwo.Text)
             {
-                txtTwo.Text = "";
                 txtTwo.Text = txtThree.Text;
                 txtThree.Text = txtFour.Text;
                 txtFour.Text = txtFive.Text;
@@ -1661,7 +1622,6 @@ namespace Duplicate_Appointment_Remover
             }
             else if (convertFullPath == txtThree.Text)
             {
-                txtThree.Text = "";
                 txtThree.Text = txtFour.Text;
                 txtFour.Text = txtFive.Text;
                 txtFive.Text = txtSix.Text;
@@ -1673,7 +1633,6 @@ namespace Duplicate_Appointment_Remover
             }
             else if (convertFullPath == txtFour.Text)
             {
-                txtFour.Text = "";
                 txtFour.Text = txtFive.Text;
                 txtFive.Text = txtSix.Text;
                 txtSix.Text = txtSeven.Text;
@@ -1684,7 +1643,6 @@ namespace Duplicate_Appointment_Remover
             }
             else if (convertFullPath == txtFive.Text)
             {
-                txtFive.Text = "";
                 txtFive.Text = txtSix.Text;
                 txtSix.Text = txtSeven.Text;
                 txtSeven.Text = txtEight.Text;
@@ -1694,7 +1652,6 @@ namespace Duplicate_Appointment_Remover
             }
             else if (convertFullPath == txtSix.Text)
             {
-                txtSix.Text = "";
                 txtSix.Text = txtSeven.Text;
                 txtSeven.Text = txtEight.Text;
                 txtEight.Text = txtNine.Text;
@@ -1703,7 +1660,6 @@ namespace Duplicate_Appointment_Remover
             }
             else if (convertFullPath == txtSeven.Text)
             {
-                txtSeven.Text = "";
                 txtSeven.Text = txtEight.Text;
                 txtEight.Text = txtNine.Text;
                 txtNine.Text = txtTen.Text;
@@ -1711,14 +1667,12 @@ namespace Duplicate_Appointment_Remover
             }
             if (convertFullPath == txtEight.Text)
             {
-                txtEight.Text = "";
                 txtEight.Text = txtNine.Text;
                 txtNine.Text = txtTen.Text;
 
             }
             else if (convertFullPath == txtNine.Text)
             {
-                txtNine.Text = "";
                 txtNine.Text = txtTen.Text;
 
             }
@@ -1790,7 +1744,6 @@ namespace Duplicate_Appointment_Remover
         private static void ExtractItems(List<MailItem> mailItems, Folder folder)
         {
             var folderItems = folder.Items;
-            int inboxCount = folderItems.Count;
             foreach (var item in folderItems)
             {
                 if (item is MailItem)
@@ -1815,7 +1768,6 @@ namespace Duplicate_Appointment_Remover
             NameSpace.Logon(System.Reflection.Missing.Value, System.Reflection.Missing.Value, false, true);
             foreach (Outlook.MAPIFolder folder in NameSpace.Folders)
             {
-                string MyTest = folder.Name;
                 GetFolders(folder);
             }
 
@@ -1880,7 +1832,7 @@ namespace Duplicate_Appointment_Remover
             Outlook.Stores Folders = application.Session.Stores;
             foreach (Outlook.Store documentFolder in Folders)
             {
-                docFolder = (Outlook.Folder)documentFolder.GetRootFolder() as Folder;
+                docFolder = (Outlook.Folder)documentFolder.GetRootFolder();
                 EnumerateFolders(docFolder);
             }
 

@@ -45,7 +45,7 @@ namespace Duplicate_Appointment_Remover
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString() + System.Environment.NewLine + ex.StackTrace.ToString());
+                MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
             }
         }
 
@@ -66,7 +66,7 @@ namespace Duplicate_Appointment_Remover
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString() + System.Environment.NewLine + ex.StackTrace.ToString());
+                MessageBox.Show(ex.Message + System.Environment.NewLine + ex.StackTrace);
             }
         }
 
@@ -276,11 +276,9 @@ namespace Duplicate_Appointment_Remover
                 StringReader sr = new StringReader(xmlDoc.OuterXml);
                 DataSet lvDataSet = new DataSet();
                 lvDataSet.ReadXml(sr);
-                DataTable dtOutlookFolder = new DataTable();
                 // The first table is taken. The XML is written by Apply or Cancel from a DataSet
                 // holding one table.
-                dtOutlookFolder = lvDataSet.Tables[0];
-                dtFullPath = dtOutlookFolder;
+                dtFullPath = lvDataSet.Tables[0];
                 // A copy, so rows cleared or merged in place in dtFullPath leave it as loaded.
                 dtCollectionOfUserConfigFile = dtFullPath.Copy();
             }
@@ -446,7 +444,7 @@ namespace Duplicate_Appointment_Remover
 
             if (txtMaxDuplicates.Text != "")
             {
-                Duplicate_Appointment_Remover.Properties.Settings.Default.txtMaxDuplicates = txtMaxDuplicates.Text.ToString();
+                Duplicate_Appointment_Remover.Properties.Settings.Default.txtMaxDuplicates = txtMaxDuplicates.Text;
             }
             else
             {
@@ -456,7 +454,7 @@ namespace Duplicate_Appointment_Remover
 
             if (txtAdvanceSeconds.Text != "")
             {
-                Duplicate_Appointment_Remover.Properties.Settings.Default.txtAdvanceSeconds = txtAdvanceSeconds.Text.ToString();
+                Duplicate_Appointment_Remover.Properties.Settings.Default.txtAdvanceSeconds = txtAdvanceSeconds.Text;
             }
             else
             {
@@ -465,7 +463,7 @@ namespace Duplicate_Appointment_Remover
 
             if (txtMoveDuplicates.Text != "")
             {
-                Duplicate_Appointment_Remover.Properties.Settings.Default.txtMoveDuplicates = txtMoveDuplicates.Text.ToString();
+                Duplicate_Appointment_Remover.Properties.Settings.Default.txtMoveDuplicates = txtMoveDuplicates.Text;
             }
 
 
@@ -625,8 +623,7 @@ namespace Duplicate_Appointment_Remover
                     StringReader sr = new StringReader(xmlDoc.OuterXml);
                     DataSet lvDataSet = new DataSet();
                     lvDataSet.ReadXml(sr);
-                    DataTable dtOutlookFolder = new DataTable();
-                    dtOutlookFolder = lvDataSet.Tables[0];
+                    DataTable dtOutlookFolder = lvDataSet.Tables[0];
 
                     foreach (DataRow lvRow in dtOutlookFolder.Rows)
                     {
@@ -672,8 +669,7 @@ namespace Duplicate_Appointment_Remover
                     StringReader sr = new StringReader(xmlDoc.OuterXml);
                     DataSet lvDataSet = new DataSet();
                     lvDataSet.ReadXml(sr);
-                    DataTable dtOutlookFolder = new DataTable();
-                    dtOutlookFolder = lvDataSet.Tables[0];
+                    DataTable dtOutlookFolder = lvDataSet.Tables[0];
 
                     foreach (DataRow lvRow in dtOutlookFolder.Rows)
                     {

@@ -83,7 +83,7 @@ namespace Duplicate_Appointment_Remover
                         {
                             // Substring(2) drops the leading \\ of the folder path, so
                             // "\\mailbox\calendar" becomes "mailbox\calendar".
-                            String getPath = subFolder.FolderPath.Trim().ToLower().Substring(2).ToString();
+                            String getPath = subFolder.FolderPath.Trim().ToLower().Substring(2);
                             DownloadAttachments(subFolder, getPath);
                             break;
                         }
@@ -168,7 +168,7 @@ namespace Duplicate_Appointment_Remover
                     {
                         if (pathOfFolder.Trim().ToLower() == subFolder.FolderPath.Trim().ToLower())
                         {
-                            String getPath = subFolder.FolderPath.Trim().ToLower().Substring(2).ToString();
+                            String getPath = subFolder.FolderPath.Trim().ToLower().Substring(2);
                             ProcessAttachments(subFolder, getPath);
                             break;
                         }
@@ -207,8 +207,7 @@ namespace Duplicate_Appointment_Remover
         /// </summary>
         public int CountFolders(string path)
         {
-            string folderPath = path;
-            Folder folder = getFolder(folderPath);
+            Folder folder = getFolder(path);
             if (folder != null)
                 return folder.Items.Count;
             return 0;
@@ -270,7 +269,7 @@ namespace Duplicate_Appointment_Remover
             try
             {
                 outlookObj = new Microsoft.Office.Interop.Outlook.Application();
-                nameSpaceObj = (Microsoft.Office.Interop.Outlook._NameSpace)outlookObj.GetNamespace("MAPI");
+                nameSpaceObj = outlookObj.GetNamespace("MAPI");
                 // Logon with no profile and no dialog attaches to the session already running.
                 nameSpaceObj.Logon(null, null, false, false); //otherwise it fails if outlook is not "already"
 
@@ -373,10 +372,7 @@ namespace Duplicate_Appointment_Remover
         {
             try
             {
-                Items folderItems = getFolder.Items;
-                // Map-istan Folder Variable
-                MAPIFolder myInbox = null;
-                myInbox = getFolder.Folders.Add(txtNameOfFolder ?? "", Type.Missing);
+                getFolder.Folders.Add(txtNameOfFolder ?? "", Type.Missing);
             }
             catch (Exception ex)
             {
@@ -388,10 +384,7 @@ namespace Duplicate_Appointment_Remover
         {
             try
             {
-                Items folderItems = getFolder.Items;
-                // Map-istan Folder Variable
-                MAPIFolder myInbox = null;
-                myInbox = getFolder.Folders.Add(nameOfFolder ?? "", Type.Missing);
+                getFolder.Folders.Add(nameOfFolder ?? "", Type.Missing);
             }
             catch (Exception)
             { 
@@ -405,19 +398,18 @@ namespace Duplicate_Appointment_Remover
         /// </summary>
         public string ParentFolders(string path)
         {
-            string folderPath = path;
-            Folder folder = getFolder(folderPath);
+            Folder folder = getFolder(path);
             if (folder != null)
             {
                 MAPIFolder parent = folder.Parent as MAPIFolder;
                 string name="";
                 if (parent!=null)
                 {
-                    name = parent.Name.ToString();
+                    name = parent.Name;
                 }
                 // The § character joins the two names, so callers that split the result depend on
                 // it.
-                return name + "§" + folder.Name.ToString();
+                return name + "§" + folder.Name;
             }
             return "";
         }
@@ -446,7 +438,7 @@ namespace Duplicate_Appointment_Remover
                     {
                         if (pathOfFolder.Trim().ToLower() == subFolder.FolderPath.Trim().ToLower())
                         {
-                            String getPath = subFolder.FolderPath.Trim().ToLower().Substring(2).ToString();
+                            String getPath = subFolder.FolderPath.Trim().ToLower().Substring(2);
                             undoAttachments(subFolder, getPath);
                             break;
                         }
@@ -496,7 +488,7 @@ namespace Duplicate_Appointment_Remover
             {
                 if (match.Success)
                 {
-                        String TheString = match.Value.ToString();
+                        String TheString = match.Value;
                         mailBody = mailBody.Replace(TheString , "");
                 }
             } 
@@ -566,11 +558,11 @@ namespace Duplicate_Appointment_Remover
                 {
                     sFolder = getSelectedFolder.EntryID;
                     //Open the folder
-                    folder = (MAPIFolder)application.Session.GetFolderFromID(sFolder, System.Reflection.Missing.Value);
+                    folder = application.Session.GetFolderFromID(sFolder, System.Reflection.Missing.Value);
                 }
 
                 int progressValue = 0;    
-                dupAppointment.lblFolderProgress.Text = "Please wait collecting information from Folder : " + Environment.NewLine + getSelectedFolder.FolderPath.ToString();
+                dupAppointment.lblFolderProgress.Text = "Please wait collecting information from Folder : " + Environment.NewLine + getSelectedFolder.FolderPath;
                 dupAppointment.Refresh();
               
                 Folder deletedFolder = application.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems) as Folder;
@@ -608,14 +600,12 @@ namespace Duplicate_Appointment_Remover
                             }
                             if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbStart == true)
                             {
-                                DateTime startHour = item.Start;
                                 Start = item.Start.ToString();
                                 dr["Start"] = Start;
 
                             }
                             if (Duplicate_Appointment_Remover.Properties.Settings.Default.cbEnd == true)
                             {
-                                DateTime endHour = item.End;
                                 End = item.End.ToString();
                                 dr["End"] = End;
                             }
@@ -637,7 +627,6 @@ namespace Duplicate_Appointment_Remover
                                 // GetRecurrencePattern returns a pattern even for a single
                                 // appointment, so the column always has a value to compare.
                                 Microsoft.Office.Interop.Outlook.RecurrencePattern rp = item.GetRecurrencePattern();
-                                var isRecurring = rp.RecurrenceType;
                                 Recurrences = rp.RecurrenceType.ToString();
                                 dr["Recurrences"] = Recurrences;
                             }
@@ -664,7 +653,7 @@ namespace Duplicate_Appointment_Remover
                     }
                 }
 
-                dupAppointment.lblFolderProgress.Text = "Removing duplicates from folder : " + Environment.NewLine + getSelectedFolder.FolderPath.ToString();
+                dupAppointment.lblFolderProgress.Text = "Removing duplicates from folder : " + Environment.NewLine + getSelectedFolder.FolderPath;
                 dupAppointment.Refresh();
 
                 for (int i = 0; i < dtAppointment.Rows.Count; i++)
@@ -1145,7 +1134,7 @@ namespace Duplicate_Appointment_Remover
             {
                 sFolder = getSelectedFolderDuplicate.EntryID;
                 //Open the folder
-                lvMAPIduplicateFolder = (MAPIFolder)application.Session.GetFolderFromID(sFolder, System.Reflection.Missing.Value);
+                lvMAPIduplicateFolder = application.Session.GetFolderFromID(sFolder, System.Reflection.Missing.Value);
                 return lvMAPIduplicateFolder.FolderPath;
             }
             else
@@ -1157,18 +1146,15 @@ namespace Duplicate_Appointment_Remover
         /// Returns the resolved address with single quotes removed so it can go inside a quoted
         /// filter value. It returns the name itself, without single quotes, when it does not resolve
         /// or on any error.
-        /// The new Application created here is replaced straight away by the existing one.
         /// </summary>
         public string ResolveName(string Name)
         {
             string resolvedName = Name.Replace("'", "");
             try
             {
-                Microsoft.Office.Interop.Outlook.Application outlook = new Microsoft.Office.Interop.Outlook.Application();
                 Microsoft.Office.Interop.Outlook.NameSpace outlookNameSpace = null;
                 Recipient recipient = null;
-                outlook = application;
-                outlookNameSpace = outlook.GetNamespace("MAPI");
+                outlookNameSpace = application.GetNamespace("MAPI");
                 recipient = outlookNameSpace.CreateRecipient(Name);
 
                 if (recipient != null)
@@ -1177,7 +1163,7 @@ namespace Duplicate_Appointment_Remover
 
                     if (recipient.Resolved)
                     {
-                        resolvedName = recipient.Address != null ? recipient.Address.ToString() : "";
+                        resolvedName = recipient.Address != null ? recipient.Address : "";
                         return resolvedName.Replace("'","");
                     }
                 }
