@@ -1015,7 +1015,7 @@ namespace Duplicate_Appointment_Remover
             // TreeViewAction.Unknown is what WinForms reports when Checked is set from code, as
             // done by UncheckAllNodes, CheckChildren and the seeding in treeView1_AfterExpand.
             // These changes are ignored while a clear or a new-folder rebuild is running.
-            if (e.Action.ToString() == "Unknown")
+            if (e.Action == TreeViewAction.Unknown)
             {
                 if (treeView1.CheckBoxes == true)
                 {

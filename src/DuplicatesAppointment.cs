@@ -989,7 +989,7 @@ namespace Duplicate_Appointment_Remover
         #region KeyPress Events
 
         /// <summary>
-        /// Only digits pass. Backspace (char 8) is allowed again after the digit test so
+        /// Only digits pass. Backspace is allowed again after the digit test so
         /// corrections still work. Keys such as Delete and the arrows raise no KeyPress and are
         /// unaffected.
         /// </summary>
@@ -999,7 +999,7 @@ namespace Duplicate_Appointment_Remover
             {
                 e.Handled = true;
             }
-            if (e.KeyChar == (char)8) e.Handled = false;
+            if (e.KeyChar == (char)Keys.Back) e.Handled = false;
         }
 
 
@@ -1009,7 +1009,7 @@ namespace Duplicate_Appointment_Remover
         private void txtAdvanceSeconds_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsDigit(e.KeyChar)) e.Handled = true;
-            if (e.KeyChar == (char)8) e.Handled = false; // Backspace key
+            if (e.KeyChar == (char)Keys.Back) e.Handled = false;
         }
 
 
@@ -1160,8 +1160,7 @@ namespace Duplicate_Appointment_Remover
 
                         // The counter is shown less one, and a value of 1 or less is shown as 0.
                         // For example, a counter of 5 after the run reports 4 duplicates removed.
-                        string message = (objDuplicateRemover.lvEliminateAppointmentCount != 1 &&
-                                          objDuplicateRemover.lvEliminateAppointmentCount > 1 == true
+                        string message = (objDuplicateRemover.lvEliminateAppointmentCount > 1
                             ? (objDuplicateRemover.lvEliminateAppointmentCount - 1)
                             : 0) + " Duplicate appointment has been removed from " + totalItemcount + " appointments.";
 
