@@ -23,7 +23,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job1_LoadIntoOutlook_AddsTheButton_AndResetsSettingsOnceAfterAnUpdate()
+        public void LoadIntoOutlook_AddsTheButton_AndResetsSettingsOnceAfterAnUpdate()
         {
             var application = Ui.Calendar("");
             Settings.Default.txtMaxDuplicates = "5";
@@ -42,7 +42,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job2_TheButtonOpensTheWindow_FilledFromSettings_WithANewMoveFolder()
+        public void TheButtonOpensTheWindow_FilledFromSettings_WithANewMoveFolder()
         {
             var application = Ui.Calendar("<folder name='Projects'><folder name='Archive'/></folder>");
             Settings.Default.cbSubject = false;
@@ -77,7 +77,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job3_ChooseFolder_ShowsThePath_AndOkAddsItBesideTheFirst()
+        public void ChooseFolder_ShowsThePath_AndOkAddsItBesideTheFirst()
         {
             var application = Ui.Calendar("<folder name='Projects'/>");
             string shown = null, icon = null;
@@ -105,7 +105,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job4_ChooseMultiFolder_ChecksTheListedFolders_AndOkMakesTheCheckedOnesTheList()
+        public void ChooseMultiFolder_ChecksTheListedFolders_AndOkMakesTheCheckedOnesTheList()
         {
             var application = Ui.Calendar("");
             Settings.Default.PathsOfFolder = Ui.SavedFolders("Calendar");
@@ -143,7 +143,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job5_DeleteTheEmail_EmptiesTheBoxesTheGridAndTheSavedList()
+        public void DeleteTheEmail_EmptiesTheBoxesTheGridAndTheSavedList()
         {
             var application = Ui.Calendar("");
             Settings.Default.PathsOfFolder = Ui.SavedFolders("Calendar");
@@ -166,7 +166,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job6_NewFolder_AsksForANodeFirst_ThenMakesTheFolderUnderIt()
+        public void NewFolder_AsksForANodeFirst_ThenMakesTheFolderUnderIt()
         {
             var application = Ui.Calendar("");
             bool shown = false;
@@ -193,7 +193,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job7_MoveFolderPicker_AsksBeforeANonCalendar_AndCancelChangesNothing()
+        public void MoveFolderPicker_AsksBeforeANonCalendar_AndCancelChangesNothing()
         {
             var application = Ui.Mailbox("<store name='Test'><folder name='Deleted Items'/><folder name='Inbox'/>" +
                 "<folder name='Calendar' class='IPM.Appointment'/></store><store name='Other'><folder name='Calendar' class='IPM.Appointment'/></store>");
@@ -214,7 +214,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job8_RemoveNow_DeletesAllButOneOfEachGroupForGood_AndSaysHowMany()
+        public void RemoveNow_DeletesAllButOneOfEachGroupForGood_AndSaysHowMany()
         {
             var application = Ui.Calendar(Ui.Appointment("Sync", "09:00:00") + Ui.Appointment("Sync", "09:00:00") +
                 Ui.Appointment("Sync", "09:00:01") + Ui.Appointment("Lunch", "12:00:00") + Ui.Appointment("Lunch", "12:00:00") +
@@ -229,7 +229,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job9_Apply_WritesTheBoxesIntoTheSettings_AndNeedsAMaximum()
+        public void Apply_WritesTheBoxesIntoTheSettings_AndNeedsAMaximum()
         {
             using (var window = Ui.Window(Ui.Calendar("")))
             {
@@ -256,7 +256,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job10_Ok_SavesTheSettings_AndTheWindowOpenedAgainShowsThem()
+        public void Ok_SavesTheSettings_AndTheWindowOpenedAgainShowsThem()
         {
             var application = Ui.Calendar("");
             using (var window = Ui.Window(application))
@@ -272,7 +272,7 @@ namespace Duplicate_Appointment_Remover.Tests
         }
 
         [Fact]
-        public void Job11_Cancel_PutsBackTheSettingsAsTheyWereWhenTheWindowOpened()
+        public void Cancel_PutsBackTheSettingsAsTheyWereWhenTheWindowOpened()
         {
             using (var window = Ui.Window(Ui.Calendar("")))
             {
